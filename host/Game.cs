@@ -140,7 +140,7 @@ public partial class Game
         return !quit;
     }
 
-    /// <summary>The pointer carries the dragged object onto the target: contact, then frames of dragging.</summary>
+    /// <summary>The pointer carries the dragged object onto the target, a new contact each time, then frames of dragging there.</summary>
     void Move(GameObject target, int frames)
     {
         if (dragged == null || target == null)
@@ -148,15 +148,12 @@ public partial class Game
             Engine.Log("nothing to move there");
             return;
         }
-        if (target != touching)
+        Leave();
+        Input.mousePosition = target.transform.position;
+        Drag();
+        if (Physics2D.Contact(dragged, target))
         {
-            Leave();
-            Input.mousePosition = target.transform.position;
-            Drag();
-            if (Physics2D.Contact(dragged, target))
-            {
-                touching = target;
-            }
+            touching = target;
         }
         Frame();
         for (int i = 0; i < frames; i++)
@@ -206,8 +203,8 @@ public partial class Game
         }
         Image image = obj.GetComponent<Image>();
         Transform t = obj.transform;
-        Engine.Log(string.Format(CultureInfo.InvariantCulture, "{0}: active {1}, position {2}, scale {3}, sprite {4}, fill {5:0.###}, alpha {6:0.###}",
-            name, obj.activeInHierarchy, (Vector2)t.position, t.localScale, image?.sprite?.name ?? "none", image?.fillAmount, image?.color.a));
+        Engine.Log(string.Format(CultureInfo.InvariantCulture, "{0}: active {1}, position {2}, scale {3}, image {4}, sprite {5}, fill {6:0.###}, alpha {7:0.###}",
+            name, obj.activeInHierarchy, (Vector2)t.position, t.localScale, image != null && image.enabled ? "on" : "off", image?.sprite?.name ?? "none", image?.fillAmount, image?.color.a));
     }
 
     /// <summary>An object by field name, object name or tag: the first active one, never the one excepted.</summary>
@@ -218,9 +215,15 @@ public partial class Game
         return found.FirstOrDefault(o => o.activeInHierarchy) ?? found.FirstOrDefault();
     }
 
+    /// <summary>The object of that name, active or not, as the scene's setup names it.</summary>
+    public GameObject Named(string name)
+    {
+        return Engine.Objects().First(o => o.name == name);
+    }
+
     public T Find<T>(string name)
     {
-        return Find(name).GetComponent<T>();
+        return Named(name).GetComponent<T>();
     }
 
     /// <summary>A scene object as Unity would have it for a serialized field: under the canvas,

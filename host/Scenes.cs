@@ -15,7 +15,7 @@ public partial class Game
     {
         { "MAIN", Main },
         { "SELECTION", Selection },
-        { "KITCHEN", game => { } },
+        { "KITCHEN", Kitchen },
         { "TVLOUNGE", game => { } },
         { "WASHROOM", game => { } },
         { "LIVINGROOM", game => { } },
@@ -24,7 +24,7 @@ public partial class Game
 
     static void Main(Game game)
     {
-        game.Find("quitPopup").transform.localScale = Vector3.zero;
+        game.Named("quitPopup").transform.localScale = Vector3.zero;
         game.Find<Button>("playButton").enabled = false;
         game.Extra("quitNoButton", "quitPopup");
         game.Extra("quitYesButton", "quitPopup");
@@ -43,15 +43,140 @@ public partial class Game
         {
             game.OnClick("buttons[" + i + "]", plays[i]);
             game.Find<Button>("buttons[" + i + "]").enabled = i == 0;
-            game.Find("buttonlock[" + i + "]").SetActive(i > 0);
+            game.Named("buttonlock[" + i + "]").SetActive(i > 0);
         }
     }
 
-    GameObject Extra(string name, string parent)
+    static void Kitchen(Game game)
+    {
+        game.Hide("freezerButton", "rackButton", "chairButton", "welldoneScreen", "highFive", "congratulatinScreen",
+            "rackScene", "freezerScene", "chairScene", "iceParent", "chairPopUp", "bottleParent", "window1", "window2",
+            "shower", "duster", "woodCutter", "legPlaced", "nail", "hammer", "woodParticles", "cupHand", "bottleHand",
+            "window1Hand", "window2Hand", "freezerItemHand", "doorCloseHand", "chairHand", "woodCutterHand",
+            "brokenChairHand", "legJoiningHand", "hammerhand");
+        game.Prefab("loadingScreen");
+        game.Prefab("bubble", "bubble");
+        game.OnClick("bulbLight", "onPointerDownLight");
+        game.OnClick("rackButton", "onClickDamagedRack");
+        game.OnClick("freezerButton", "onClickDamagedFreezer");
+        game.OnClick("chairButton", "onClickDamagedChair");
+        game.OnClick("weldoneOkButton", "onClickOkButton");
+        game.OnClick("highFive", "onClickHighFive");
+        game.Extra("congratulationButton", "congratulatinScreen");
+        game.OnClick("congratulationButton", "onClickCongratulationButton");
+
+        for (int i = 1; i <= 4; i++)
+        {
+            game.Extra("cup" + i, tag: "cup" + i).GetComponent<Image>().enabled = false;
+            game.Extra("bottle" + i, tag: "bottle" + i).GetComponent<Image>().enabled = false;
+        }
+        game.Pieces("cupParent", "cup", "onCollisionWithShelf");
+        game.Pieces("bottleParent", "bottle", "onCollisionBottleWithShelf");
+        for (int i = 1; i <= 2; i++)
+        {
+            game.Extra("windowSlot" + i, tag: "window" + i).GetComponent<Image>().enabled = false;
+            game.Tool("window" + i, null, false, "onCollisionWindow" + i + "WithShelf").name = "Window" + i;
+        }
+        game.Tool("shower", "shower", false, "onCollisionShowerWithDrops", "beginDragShower");
+        for (int i = 1; i <= 5; i++)
+        {
+            game.Named("drop" + i).tag = "drop" + i;
+        }
+        game.Tool("duster", "duster", false, "onCollisionDusterWithWindow", "dusterBeginDrag");
+        game.Tool("towel", "towel", false, "onCollisionTowelWithBubbles", "towelBeginDrag");
+
+        game.OnClick("freezerDoor", "onClickFreezerDoor");
+        game.OnClick("freezerDoor", "freezerClosedPointerDown");
+        game.Tool("Streamer", "streamer", false, "onCollisionStreamerwithIce");
+        game.Pieces("iceParent", "ice", null);
+        game.Pieces("freezerItems", "freezeritem", "onCollisionItemsWithFreezer");
+        foreach (string place in new[] { "bowl1", "bowl2", "bowl3", "melon" })
+        {
+            game.Extra(place, tag: place).GetComponent<Image>().enabled = false;
+        }
+
+        game.OnClick("damagedChair", "onClickBrokenChair");
+        game.Pieces("chairPopUp", "chairpart", "onCollisionpartsWithChair");
+        for (int i = 1; i <= 4; i++)
+        {
+            game.Named("chairPopUp.child" + (i - 1)).name = "Part" + i;
+            game.Extra("chairpart" + i, tag: "chairpart" + i).GetComponent<Image>().enabled = false;
+        }
+        game.Tool("woodCutter", "axe", false, "onCollisionAxeWithChair");
+        game.Named("brokenLeg").tag = "brokenleg";
+        game.Find<Button>("axeButton").enabled = false;
+        game.OnClick("axeButton", "onClickAxe");
+        game.Tool("legPlaced", "legplace", false, "onCollisionChairLegWithChair");
+        game.Extra("joiningpoint", tag: "joiningpoint").GetComponent<Image>().enabled = false;
+        game.Tool("nail", "nail", false, "onCollisionNailWithChair");
+        game.Named("nailPlaced").tag = "nailplaced";
+        game.Tool("hammer", "hammer", false, "onCollisionHammerWithNail");
+        game.Find<Button>("hammer").enabled = false;
+        game.OnClick("hammer", "onClickHammer");
+    }
+
+    void Hide(params string[] names)
+    {
+        foreach (string name in names)
+        {
+            Named(name).SetActive(false);
+        }
+    }
+
+    /// <summary>An object the scene holds beside the view's fields, under the canvas or the parent named.</summary>
+    GameObject Extra(string name, string parent = null, string tag = "Untagged")
     {
         GameObject obj = NewObject(name);
-        obj.transform.SetParent(Find(parent).transform);
+        obj.tag = tag;
+        if (parent != null)
+        {
+            obj.transform.SetParent(Named(parent).transform);
+        }
         return obj;
+    }
+
+    /// <summary>The field's object is a prefab, kept out of the scene until it is instantiated.</summary>
+    void Prefab(string name, string tag = "Untagged")
+    {
+        GameObject prefab = Named(name);
+        prefab.tag = tag;
+        Engine.MakePrefab(prefab);
+    }
+
+    /// <summary>A tool or piece the player drags: tagged, with an ApplicatorListener whose events call
+    /// the view's methods (enter: a contact or a rubbing frame, stay: drag begins, exit: drag ends).</summary>
+    GameObject Tool(string name, string tag, bool enabled, string enter, string stay = null, string exit = null)
+    {
+        GameObject obj = Named(name);
+        obj.tag = tag ?? obj.tag;
+        ApplicatorListener listener = obj.AddComponent<ApplicatorListener>();
+        listener.enabled = enabled;
+        listener.onEnterCollider = Event(enter);
+        listener.onStayingCollider = Event(stay);
+        listener.onExitCollider = Event(exit);
+        return obj;
+    }
+
+    /// <summary>The parent's children are pieces with that tag, each with an enabled listener.</summary>
+    void Pieces(string parent, string tag, string enter)
+    {
+        Transform pieces = Named(parent).transform;
+        for (int i = 0; i < pieces.childCount; i++)
+        {
+            GameObject piece = pieces.GetChild(i).gameObject;
+            piece.AddComponent<BoxCollider2D>();
+            Tool(piece.name, tag, true, enter);
+        }
+    }
+
+    Button.ButtonClickedEvent Event(string method)
+    {
+        Button.ButtonClickedEvent clicked = new Button.ButtonClickedEvent();
+        if (method != null)
+        {
+            clicked.AddListener(() => CallView(method, new object[0]));
+        }
+        return clicked;
     }
 
     /// <summary>The object's button calls the view's method, as the scene's persistent listener does.</summary>

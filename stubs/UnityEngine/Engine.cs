@@ -93,6 +93,13 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>Takes the object out of the scene, as a prefab that Instantiate copies into it.</summary>
+        public static void MakePrefab(GameObject go)
+        {
+            go.transform.SetParent(null, true);
+            objects.RemoveAll(o => o.transform.root == go.transform);
+        }
+
         /// <summary>Sends a message to every MonoBehaviour of the object, enabled or not, as Unity's physics does.</summary>
         public static void SendMessage(GameObject target, string method, object argument)
         {
