@@ -9,14 +9,17 @@ using UnityEngine.UI;
 
 public partial class Game
 {
-    static readonly Dictionary<string, Dictionary<string, int>> arrays = new Dictionary<string, Dictionary<string, int>>();
+    static readonly Dictionary<string, Dictionary<string, int>> arrays = new Dictionary<string, Dictionary<string, int>>
+    {
+        { "TVLOUNGE", new Dictionary<string, int> { { "tankBubble", 4 }, { "Wires", 3 }, { "tvWiresSprite", 3 }, { "guitarWires", 3 } } },
+    };
 
     static readonly Dictionary<string, Action<Game>> setups = new Dictionary<string, Action<Game>>
     {
         { "MAIN", Main },
         { "SELECTION", Selection },
         { "KITCHEN", Kitchen },
-        { "TVLOUNGE", game => { } },
+        { "TVLOUNGE", TvLounge },
         { "WASHROOM", game => { } },
         { "LIVINGROOM", game => { } },
         { "POOLVIEW", game => { } },
@@ -113,6 +116,99 @@ public partial class Game
         game.Tool("hammer", "hammer", false, "onCollisionHammerWithNail");
         game.Find<Button>("hammer").enabled = false;
         game.OnClick("hammer", "onClickHammer");
+    }
+
+    static void TvLounge(Game game)
+    {
+        game.Hide("aquariumButton", "fanButton", "tvButton", "guitarButton", "welldoneScreen", "highFive", "congratulationScreen",
+            "aquariumScene", "fanScene", "tvScene", "guitarScene", "shower", "duster", "waterBottle", "tap", "dustRemover",
+            "whiteSwitch", "tvWires", "tvRemote", "waterBottleHand", "tapHand", "aquariumHand", "switchHand", "tvWireHand",
+            "guitarWireHand", "waterDrops", "tankWaterLayer", "bigFish", "itemImage", "oKButton", "aquariumRepaired",
+            "repairedFan", "wireJoiningPopup", "tvwiresJoiningPopup", "firework", "mainWoofieText", "finalGuitar",
+            "dust1arrow", "dust2arrow", "woodArrow", "plantArrow");
+        game.Prefab("loadingScreen");
+        game.Prefab("bubble", "bubble");
+        for (int i = 0; i < 4; i++)
+        {
+            game.Prefab("tankBubble[" + i + "]");
+        }
+        game.Extra("picture");
+        game.Tool("picture", "picture", true, "onCollisionPictureWithWall");
+        game.Extra("pictureplace", tag: "pictureplace").GetComponent<Image>().enabled = false;
+        game.OnClick("aquariumButton", "onClickDamagedAquarium");
+        game.OnClick("fanButton", "onClickDamgedFan");
+        game.OnClick("tvButton", "onClickDamagedTv");
+        game.OnClick("guitarButton", "onClickBrokenGuitar");
+        game.OnClick("weldoneOkButton", "onclickWeldoneOkButton");
+        game.OnClick("highFive", "onClickHighFive");
+        game.Extra("congratulationButton", "congratulationScreen");
+        game.OnClick("congratulationButton", "onClickCongratulationButton");
+
+        game.Tool("shower", "shower", false, "onCollisionShowerWithDrops", "beginDragShower");
+        game.Tool("duster", "duster", false, "onCollisionDusterWithWindow", "dusterBeginDrag");
+        game.Tool("towel", "towel", false, "onCollisionTowelWithBubbles", "towelBeginDrag");
+        for (int i = 1; i <= 5; i++)
+        {
+            game.Named("drop" + i).tag = "drop" + i;
+            game.Named("fanDrop" + i).tag = "drop" + i;
+            game.Named("tvDrop" + i).tag = "drop" + i;
+        }
+
+        game.Named("aquarium").tag = "aquarium";
+        game.Tool("waterBottle", "waterbottle", false, "onCollisionBottleWithPlace");
+        game.Extra("bottleplace", tag: "bottleplace");
+        game.Named("aquariumUpperPart").tag = "aquariumupper";
+        game.Find<Collider2D>("aquariumUpperPart").enabled = false;
+        game.OnClick("tap", "tapPointerDown");
+        Transform items = game.Named("ScrollContentItems").transform;
+        for (int i = 0; i < items.childCount; i++)
+        {
+            items.GetChild(i).gameObject.AddComponent<Button>();
+            game.OnClick(items.GetChild(i).name, "OnAquariumItemGirdClick", i);
+        }
+        game.OnClick("oKButton", "clickOkButton");
+
+        game.Tool("dustRemover", "bloor", false, "onCollisionWithDustRemover", "onBeginDragDustRemover", "onEndDragDustRemover");
+        game.Extra("dust1", "fanScene", "dust");
+        game.Extra("dust2", "fanScene", "dust");
+        game.Extra("plant", "fanScene", "plant");
+        game.Extra("wood", "fanScene", "wood");
+        game.Named("fanWing").tag = "fanwing";
+        game.Find<Button>("switchButton").enabled = false;
+        game.OnClick("switchButton", "onClickSwitchButton");
+        game.Wires("wireJoiningPopup");
+        game.Tool("whiteSwitch", "switchdrag", false, "onCollisionSwitchWithBoard");
+        game.Find<Collider2D>("whiteSwitch").enabled = false;
+        game.Named("whiteSwitchPlace").tag = "switchplace";
+        game.Find<Collider2D>("whiteSwitchPlace").enabled = false;
+
+        game.Tool("tvWires", "joinedtvwires", false, "onCollisionTvWires");
+        game.Named("brokenWires").tag = "brokentvwires";
+        game.Wires("tvwiresJoiningPopup");
+        game.Named("tvScreen").tag = "tvscreen";
+        game.Find<Button>("tvRemoteButton").enabled = false;
+        game.OnClick("tvRemoteButton", "onClickRemoteButton");
+        game.Named("firework").AddComponent<ParticleSystem>();
+
+        for (int i = 1; i <= 5; i++)
+        {
+            game.Extra("Part" + i, "guitarScene", "guitarpart");
+            game.Tool("Part" + i, null, true, "onCollisionWiresWithGuitar");
+            game.Extra("guitarpart" + i, "guitarScene", "guitarpart" + i).GetComponent<Image>().enabled = false;
+        }
+        game.Wires("finalGuitar");
+    }
+
+    /// <summary>Three wires to join in the popup: each colour's end, with a listener, and its twin.</summary>
+    void Wires(string popup)
+    {
+        foreach (string colour in new[] { "Green", "Yellow", "Purple" })
+        {
+            string tag = colour.ToLower() + "wire";
+            Extra(popup + "." + tag, popup, tag);
+            Tool(popup + "." + tag, null, true, "onCollision" + colour + "With" + colour);
+            Extra(popup + "." + tag + "Twin", popup, tag);
+        }
     }
 
     void Hide(params string[] names)

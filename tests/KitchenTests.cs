@@ -8,14 +8,7 @@ public class KitchenTests
 {
     static Player Kitchen()
     {
-        Player player = new Player("KITCHEN");
-        player.Do("click bulbLight\nwait 8");
-        return player;
-    }
-
-    static string Repeat(int times, string commands)
-    {
-        return string.Concat(Enumerable.Repeat(commands + "\n", times));
+        return Player.Start("KITCHEN", "click bulbLight\nwait 8");
     }
 
     static string Rack()
@@ -36,7 +29,7 @@ public class KitchenTests
             play.Append("move drop" + i + "\n");
         }
         play.Append("up\nwait 4\ndown duster\nmove window1 51\nup\nwait 4\ndown towel\n");
-        return play + Repeat(51, "move bubble") + "up\nwait 3";
+        return play + Player.Repeat(51, "move bubble") + "up\nwait 3";
     }
 
     static string Freezer()
@@ -44,7 +37,7 @@ public class KitchenTests
         StringBuilder play = new StringBuilder("click freezerDoor\nwait 2.5\ndown Streamer\n");
         for (int piece = 0; piece < 3; piece++)
         {
-            play.Append(Repeat(5, "move iceParent.child" + piece));
+            play.Append(Player.Repeat(5, "move iceParent.child" + piece));
         }
         play.Append("move iceParent.child3 1\nup\nwait 5\n");
         foreach (string place in new[] { "bowl1", "bowl2", "bowl3", "melon" })
@@ -61,9 +54,9 @@ public class KitchenTests
         {
             play.Append("down Part" + i + "\nmove chairpart" + i + "\nup\n");
         }
-        play.Append("wait 3\ndown woodCutter\nmove brokenLeg\nup\nwait 1\n" + Repeat(3, "click axeButton\nwait 3.2"));
+        play.Append("wait 3\ndown woodCutter\nmove brokenLeg\nup\nwait 1\n" + Player.Repeat(3, "click axeButton\nwait 3.2"));
         play.Append("wait 3\ndown legPlaced\nmove joiningpoint\nup\nwait 2.5\ndown nail\nmove nailPlaced\nup\nwait 2.5\n");
-        return play + "down hammer\nmove nailPlaced\nup\nwait 1\n" + Repeat(4, "click hammer\nwait 0.6") + "wait 5";
+        return play + "down hammer\nmove nailPlaced\nup\nwait 1\n" + Player.Repeat(4, "click hammer\nwait 0.6") + "wait 5";
     }
 
     static string Done(Player player)
@@ -99,7 +92,7 @@ public class KitchenTests
     public void RackBringsTheBottlesOnlyAfterTheFourthCup()
     {
         Player player = Kitchen();
-        player.Do("click rackButton\nwait 4\n" + Repeat(3, "down cup\nmove cup1\nmove cup2\nmove cup3\nup") + "wait 3");
+        player.Do("click rackButton\nwait 4\n" + Player.Repeat(3, "down cup\nmove cup1\nmove cup2\nmove cup3\nup") + "wait 3");
         Assert.False(player.game.Find("bottleHand").activeSelf);
         player.Do("down cup\nmove cup4\nup\nwait 3");
         Assert.True(player.game.Find("bottleHand").activeSelf);
@@ -127,12 +120,12 @@ public class KitchenTests
     public void StreamerMeltsAPieceInFiveTouchesAndFinishesAtThreePieces()
     {
         Player player = Kitchen();
-        player.Do("click freezerButton\nwait 2\nclick freezerDoor\nwait 2.5\ndown Streamer\n" + Repeat(4, "move iceParent.child0"));
+        player.Do("click freezerButton\nwait 2\nclick freezerDoor\nwait 2.5\ndown Streamer\n" + Player.Repeat(4, "move iceParent.child0"));
         Assert.True(player.game.Find("iceParent.child0").activeSelf);
-        player.Do("move iceParent.child0\n" + Repeat(5, "move iceParent.child1") + "move iceParent.child2 3");
+        player.Do("move iceParent.child0\n" + Player.Repeat(5, "move iceParent.child1") + "move iceParent.child2 3");
         Assert.False(player.game.Find("iceParent.child0").activeSelf);
         Assert.True(player.game.Find<ApplicatorListener>("Streamer").enabled);
-        player.Do(Repeat(4, "move iceParent.child2") + "move iceParent.child3 1");
+        player.Do(Player.Repeat(4, "move iceParent.child2") + "move iceParent.child3 1");
         Assert.False(player.game.Find<ApplicatorListener>("Streamer").enabled);
     }
 

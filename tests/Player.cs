@@ -21,6 +21,14 @@ public sealed class Player
         game.Load(scene);
     }
 
+    /// <summary>Loads the scene and plays the commands that start it.</summary>
+    public static Player Start(string scene, string commands)
+    {
+        Player player = new Player(scene);
+        player.Do(commands);
+        return player;
+    }
+
     /// <summary>Runs the commands, one a line, and returns what the game wrote since the last call.</summary>
     public string Do(string commands)
     {
@@ -32,6 +40,12 @@ public sealed class Player
         string written = output.ToString().Substring(seen);
         seen += written.Length;
         return written;
+    }
+
+    /// <summary>The commands, the given number of times over.</summary>
+    public static string Repeat(int times, string commands)
+    {
+        return string.Concat(Enumerable.Repeat(commands + "\n", times));
     }
 
     public string[] Lines(string commands)
