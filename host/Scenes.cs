@@ -12,6 +12,7 @@ public partial class Game
     static readonly Dictionary<string, Dictionary<string, int>> arrays = new Dictionary<string, Dictionary<string, int>>
     {
         { "TVLOUNGE", new Dictionary<string, int> { { "tankBubble", 4 }, { "Wires", 3 }, { "tvWiresSprite", 3 }, { "guitarWires", 3 } } },
+        { "WASHROOM", new Dictionary<string, int> { { "insectPositions", 9 }, { "openerSprite", 2 } } },
     };
 
     static readonly Dictionary<string, Action<Game>> setups = new Dictionary<string, Action<Game>>
@@ -20,7 +21,7 @@ public partial class Game
         { "SELECTION", Selection },
         { "KITCHEN", Kitchen },
         { "TVLOUNGE", TvLounge },
-        { "WASHROOM", game => { } },
+        { "WASHROOM", WashRoom },
         { "LIVINGROOM", game => { } },
         { "POOLVIEW", game => { } },
     };
@@ -63,10 +64,7 @@ public partial class Game
         game.OnClick("rackButton", "onClickDamagedRack");
         game.OnClick("freezerButton", "onClickDamagedFreezer");
         game.OnClick("chairButton", "onClickDamagedChair");
-        game.OnClick("weldoneOkButton", "onClickOkButton");
-        game.OnClick("highFive", "onClickHighFive");
-        game.Extra("congratulationButton", "congratulatinScreen");
-        game.OnClick("congratulationButton", "onClickCongratulationButton");
+        game.Ending("onClickOkButton", "onClickHighFive", "congratulatinScreen");
 
         for (int i = 1; i <= 4; i++)
         {
@@ -139,10 +137,7 @@ public partial class Game
         game.OnClick("fanButton", "onClickDamgedFan");
         game.OnClick("tvButton", "onClickDamagedTv");
         game.OnClick("guitarButton", "onClickBrokenGuitar");
-        game.OnClick("weldoneOkButton", "onclickWeldoneOkButton");
-        game.OnClick("highFive", "onClickHighFive");
-        game.Extra("congratulationButton", "congratulationScreen");
-        game.OnClick("congratulationButton", "onClickCongratulationButton");
+        game.Ending("onclickWeldoneOkButton", "onClickHighFive", "congratulationScreen");
 
         game.Tool("shower", "shower", false, "onCollisionShowerWithDrops", "beginDragShower");
         game.Tool("duster", "duster", false, "onCollisionDusterWithWindow", "dusterBeginDrag");
@@ -160,12 +155,7 @@ public partial class Game
         game.Named("aquariumUpperPart").tag = "aquariumupper";
         game.Find<Collider2D>("aquariumUpperPart").enabled = false;
         game.OnClick("tap", "tapPointerDown");
-        Transform items = game.Named("ScrollContentItems").transform;
-        for (int i = 0; i < items.childCount; i++)
-        {
-            items.GetChild(i).gameObject.AddComponent<Button>();
-            game.OnClick(items.GetChild(i).name, "OnAquariumItemGirdClick", i);
-        }
+        game.GridItems("OnAquariumItemGirdClick");
         game.OnClick("oKButton", "clickOkButton");
 
         game.Tool("dustRemover", "bloor", false, "onCollisionWithDustRemover", "onBeginDragDustRemover", "onEndDragDustRemover");
@@ -197,6 +187,105 @@ public partial class Game
             game.Extra("guitarpart" + i, "guitarScene", "guitarpart" + i).GetComponent<Image>().enabled = false;
         }
         game.Wires("finalGuitar");
+    }
+
+    static void WashRoom(Game game)
+    {
+        game.Hide("commodeButton", "basinButton", "bathTubButton", "welldoneScreen", "highFive", "congratulatinScreen",
+            "comodeScene", "basinScene", "bathTubScene", "shower", "duster", "drillMachine", "gutterOpener", "dirtCleaner",
+            "cleanBasinCap", "comodeDirt", "comodeArrow", "dirtyWater", "tubCollider", "tubPopUp", "pipePopUp", "CleaningPopUp",
+            "basinDirtButton", "baisnCapPosition", "nailBasinPosition", "oKButton", "CurrentItem", "towelHand", "brokenTubHand",
+            "basinDirtHand", "basinCapHand", "nailBasinHand", "nailToolHand", "tapHand", "gutterOpenerHand", "coverDirtHand");
+        game.Prefab("loadingScreen");
+        game.Prefab("bubble", "bubble");
+        game.Named("germsPopup").transform.localScale = Vector3.zero;
+        game.Tool("washRoomTowel", "bathroomtoweldrag", true, "onCollisionTowelWithHanger");
+        game.Extra("bathroomtowelplace", tag: "bathroomtowelplace").GetComponent<Image>().enabled = false;
+        game.OnClick("commodeButton", "onClickDamgedComode");
+        game.OnClick("basinButton", "onClickDamgedBasin");
+        game.OnClick("bathTubButton", "onClickDamgedTub");
+        game.Ending("onClickOkButton", "onClickHifFive", "congratulatinScreen");
+        game.Tool("shower", "shower", false, "onCollisionShowerWithDrops", "beginDragShower");
+        game.Tool("duster", "duster", false, "onCollisionDusterWithTub", "dusterBeginDrag");
+
+        for (int i = 0; i < 5; i++)
+        {
+            game.OnClick("germsButton[" + i + "]", "onClickComodeGerms");
+            game.OnClick("insects[" + i + "]", "germKillingDown", i + 1);
+        }
+        game.Named("comodeDirt").tag = "comodedirt";
+        game.Tool("gutterOpener", "gutteropener", false, "onCollisionGutterOpener");
+        game.OnClick("gutterOpener", "onClickGutterOpener");
+        game.Named("dirtyWater").tag = "dirtywater";
+        game.Named("gutterWater").AddComponent<ActionManager>().enabled = false;
+        game.Tool("dirtCleaner", "dirtcleaner", false, "onCollisionWithDirtCleaner", "dirtCleanerBeginDrag");
+        game.Named("coverDirt").tag = "coverdirt";
+
+        game.OnClick("brokenPipeButton", "onClickBasinPipe");
+        game.Pairs("pipePopUp", "pipe", 3, "onCollisionWithPipes");
+        game.OnClick("basinDirtButton", "onClickBasinDirtButton");
+        game.Tool("nailTool", "nailtool", false, "onCollisionofNailTool", "nailToolBeginDrag", "nailToolEndDrag");
+        game.Tool("basinNail", "basinnail", false, "onCollisionOfNails");
+        game.Tool("cleanBasinCap", "cleanbasincap", false, "onCollisionOfCleanBasinCap");
+        game.Named("baisnCapPosition").tag = "capposition";
+        game.Find<Image>("baisnCapPosition").enabled = false;
+        game.Named("nailBasinPosition").name = "NailOriginalPoint";
+        game.Named("basinDirt").tag = "basindirt";
+        game.Tool("newTap", "tapcomes", false, "onCollisionWithTaps");
+        game.Named("itemImage").tag = "originaltap";
+        game.Find<Collider2D>("itemImage").enabled = false;
+        game.GridItems("OntapGirdClick");
+        game.OnClick("oKButton", "onClickTapSelectedButton");
+
+        for (int i = 1; i <= 5; i++)
+        {
+            game.Named("tubDrop" + i).tag = "drop" + i;
+        }
+        game.Named("tubCollider").tag = "tubcollider";
+        game.Tool("towel", "towel", false, "onCollisionTowelWithBubbles", "towelBeginDrag");
+        game.Find<Collider2D>("towel").enabled = false;
+        game.Find<Button>("brokenTubLayer").enabled = false;
+        game.OnClick("brokenTubLayer", "onClickBrokenTub");
+        game.Tool("drillMachine", "drillmachine", false, "onCollisionWithDrill", "drillBeginDrag", "drillEndDrag");
+        for (int i = 1; i <= 4; i++)
+        {
+            game.Extra("tubcrack" + i, "tubPopUp", "tubcrack");
+        }
+        game.Pairs("tubPopUp", "crack", 4, "onCollisionOfCracks");
+    }
+
+    /// <summary>The level's end: the well-done screen's OK, the high five, and the congratulation screen's button.</summary>
+    void Ending(string okMethod, string highFiveMethod, string congratulationScreen)
+    {
+        if (okMethod != null)
+        {
+            OnClick("weldoneOkButton", okMethod);
+        }
+        OnClick("highFive", highFiveMethod);
+        Extra("congratulationButton", congratulationScreen);
+        OnClick("congratulationButton", "onClickCongratulationButton");
+    }
+
+    /// <summary>The grid's items call the view's method with their index.</summary>
+    void GridItems(string method)
+    {
+        Transform items = Named("ScrollContentItems").transform;
+        for (int i = 0; i < items.childCount; i++)
+        {
+            items.GetChild(i).gameObject.AddComponent<Button>();
+            OnClick(items.GetChild(i).name, method, i);
+        }
+    }
+
+    /// <summary>Pieces tagged prefix1..prefixN (named ...Piece, with a listener) and the places with the same tags.</summary>
+    void Pairs(string parent, string prefix, int count, string enter)
+    {
+        for (int i = 1; i <= count; i++)
+        {
+            Extra(prefix + i + "Piece", parent, prefix + i);
+            Tool(prefix + i + "Piece", null, true, enter);
+            Extra(prefix + i, parent, prefix + i).GetComponent<Image>().enabled = false;
+        }
     }
 
     /// <summary>Three wires to join in the popup: each colour's end, with a listener, and its twin.</summary>
