@@ -13,20 +13,21 @@ public partial class Game
     {
         { "TVLOUNGE", new Dictionary<string, int> { { "tankBubble", 4 }, { "Wires", 3 }, { "tvWiresSprite", 3 }, { "guitarWires", 3 } } },
         { "WASHROOM", new Dictionary<string, int> { { "insectPositions", 9 }, { "openerSprite", 2 } } },
+        { "LIVINGROOM", new Dictionary<string, int> { { "nails", 4 }, { "nailArrows", 4 }, { "hammerEndPositions", 4 }, { "rawImages", 3 }, { "springWireSprite", 3 } } },
     };
 
     static readonly Dictionary<string, Action<Game>> setups = new Dictionary<string, Action<Game>>
     {
-        { "MAIN", Main },
+        { "MAIN", MainMenu },
         { "SELECTION", Selection },
         { "KITCHEN", Kitchen },
         { "TVLOUNGE", TvLounge },
         { "WASHROOM", WashRoom },
-        { "LIVINGROOM", game => { } },
+        { "LIVINGROOM", LivingRoom },
         { "POOLVIEW", game => { } },
     };
 
-    static void Main(Game game)
+    static void MainMenu(Game game)
     {
         game.Named("quitPopup").transform.localScale = Vector3.zero;
         game.Find<Button>("playButton").enabled = false;
@@ -254,11 +255,82 @@ public partial class Game
         game.Pairs("tubPopUp", "crack", 4, "onCollisionOfCracks");
     }
 
+    static void LivingRoom(Game game)
+    {
+        game.Hide("floorButton", "wallButton", "sofaButton", "welldoneScreen", "highFive", "congratulationScreen", "floorScene",
+            "wallScene", "sofaScene", "tube", "hammer", "drillMachine", "gaugingTrowel", "greenBrush", "textureBrush", "wood1Hand",
+            "leftWallArrow", "rightWallArrow", "cementedWall", "greenWall", "yellowWall", "sofaHand", "woodHand", "springHand",
+            "springPopUp", "wireJoiningHand", "leftSofaSeat", "middleSofaSeat", "rightSofaSeat", "textureGrid", "designedGrid",
+            "textureOkButton", "designedTextureOkButton", "designedArrow");
+        for (int i = 0; i < 4; i++)
+        {
+            game.Hide("nails[" + i + "]", "nailArrows[" + i + "]");
+        }
+        game.Prefab("loadingScreen");
+        game.OnClick("floorButton", "onClickDamgedFloor");
+        game.OnClick("wallButton", "onClickDamgedWall");
+        game.OnClick("sofaButton", "onClickDamgedSofa");
+        game.Ending("onclickWeldoneOkButton", "onClickHifFive", "congratulationScreen");
+
+        game.Tool("tube", "tube", false, "onCollisionTubeWithFloor");
+        foreach (string glue in new[] { "glue1", "glue2" })
+        {
+            game.Named(glue).tag = glue;
+            game.Find<Image>(glue).color = new Color(1, 1, 1, 0);
+        }
+        for (int i = 1; i <= 2; i++)
+        {
+            game.Tool("woodDrag" + i, "wooddrag" + i, false, "onCollisionWithWoodReplace" + i);
+            game.Extra("woodreplace" + i, "floorScene", "woodreplace" + i).GetComponent<Image>().enabled = false;
+        }
+        game.OnClick("hammer", "onClickHammerPointerDown");
+
+        game.Tool("drillMachine", "drillmachine", false, "onCollisionWithDrillMachine", "drillBeginDrag", "drillEndDrag");
+        game.Extra("leftwall", "wallScene", "leftwall");
+        game.Extra("rightwall", "wallScene", "rightwall");
+        game.Extra("wallcollider", "wallScene", "wallcollider");
+        game.Tool("gaugingTrowel", "trowel", false, "onCollisionTrowelWithWall", "trowelBeginDrag", "trowelEndDrag");
+        game.Tool("greenBrush", "greenbrush", false, "onCollisionGreenBrushWithWall", "greenBrushBeginDrag", "greenBrushEndDrag");
+        game.Tool("textureBrush", "yellowbrush", false, "onCollisionWithYellowBrushWithWall", "textureBrushBeginDrag", "textureBrushEndDrag");
+
+        foreach (string sofa in new[] { "LeftSofa", "RightSofa", "MiddleSofa" })
+        {
+            game.Tool(sofa.Substring(0, 1).ToLower() + sofa.Substring(1), "sofa", true, "onCollisionWithSofaCollider").name = sofa;
+        }
+        game.Extra("sofacollider", "sofaScene", "sofacollider");
+        game.Tool("sofaWood", "sofawood", false, "onCollisionOfWood", "sofaWoodBeginDrag");
+        game.Find<Collider2D>("sofaWood").enabled = false;
+        for (int i = 0; i < 5; i++)
+        {
+            game.OnClick("sofaSprings[" + i + "]", "springPointerDown");
+        }
+        game.Wires("springPopUp");
+        foreach (string seat in new[] { "left", "middle", "right" })
+        {
+            string tag = seat + "sofaseat";
+            game.Tool(seat + "SofaSeat", tag, false, "onCollisionOf" + char.ToUpper(seat[0]) + seat.Substring(1) + "SofaSeat");
+            game.Find<Collider2D>(seat + "SofaSeat").enabled = false;
+            game.Extra(tag, "sofaScene", tag).GetComponent<Image>().enabled = false;
+        }
+        for (int i = 1; i <= 5; i++)
+        {
+            game.Extra("texture" + i, "textureGrid", "button" + i + "texture");
+            game.Tool("texture" + i, null, true, "onCollisionWithTextures");
+        }
+        game.Extra("patchtexture", "sofaScene", "patchtexture").GetComponent<Image>().enabled = false;
+        game.OnClick("textureOkButton", "onClickTextureButton");
+        game.Extra("designedTexture", "designedGrid", "designedbuttontexture");
+        game.Tool("designedTexture", null, true, "onCollisionWithdesignedTextures");
+        game.Extra("designedpatch", "sofaScene", "designedpatch").GetComponent<Image>().enabled = false;
+        game.OnClick("designedTextureOkButton", "onClickDesignedButton");
+    }
+
     /// <summary>The level's end: the well-done screen's OK, the high five, and the congratulation screen's button.</summary>
     void Ending(string okMethod, string highFiveMethod, string congratulationScreen)
     {
         if (okMethod != null)
         {
+            Named("weldoneOkButton").transform.SetParent(Named("welldoneScreen").transform);
             OnClick("weldoneOkButton", okMethod);
         }
         OnClick("highFive", highFiveMethod);
