@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
+using Object = UnityEngine.Object;
 
 public partial class Game
 {
@@ -13,6 +14,7 @@ public partial class Game
     {
         { "TVLOUNGE", new Dictionary<string, int> { { "tankBubble", 4 }, { "Wires", 3 }, { "tvWiresSprite", 3 }, { "guitarWires", 3 } } },
         { "WASHROOM", new Dictionary<string, int> { { "insectPositions", 9 }, { "openerSprite", 2 } } },
+        { "POOLVIEW", new Dictionary<string, int> { { "dirtHangers", 2 }, { "dustbinSprites", 2 } } },
         { "LIVINGROOM", new Dictionary<string, int> { { "nails", 4 }, { "nailArrows", 4 }, { "hammerEndPositions", 4 }, { "rawImages", 3 }, { "springWireSprite", 3 } } },
     };
 
@@ -24,7 +26,7 @@ public partial class Game
         { "TVLOUNGE", TvLounge },
         { "WASHROOM", WashRoom },
         { "LIVINGROOM", LivingRoom },
-        { "POOLVIEW", game => { } },
+        { "POOLVIEW", Pool },
     };
 
     static void MainMenu(Game game)
@@ -323,6 +325,43 @@ public partial class Game
         game.Tool("designedTexture", null, true, "onCollisionWithdesignedTextures");
         game.Extra("designedpatch", "sofaScene", "designedpatch").GetComponent<Image>().enabled = false;
         game.OnClick("designedTextureOkButton", "onClickDesignedButton");
+    }
+
+    static void Pool(Game game)
+    {
+        game.Hide("highFive", "congratulationScreen", "paintBrushTick", "sweeperTick", "dirtHangerTick", "foamTick", "wall1Arrow",
+            "wall2Arrow", "water1Arrow", "water2Arrow", "newsArrow", "canArrow", "bottleArrow", "bagArrow", "boxArrow",
+            "dustbinArrow", "dirt1Arrow", "dirt2Arrow", "waterLayer");
+        game.Prefab("dustParticles");
+        game.Ending(null, "onClickHighFive", "congratulationScreen");
+        game.Tool("paintBrush", "paintbrush", true, "onCollisionWithPaintBrush", "brushBeginDrag", "brushEndDrag");
+        game.Named("brokenLeftWall").tag = "brokenleftwall";
+        game.Named("brokenRightWall").tag = "brokenrightwall";
+        game.Tool("sweeperBrush", "sweeperbrush", false, "onCollisionWithSweeperBrush", "sweeperBrushBeginDrag", "sweeperBrushEndDrag");
+        game.Named("waterPatch1").tag = "waterpatch1";
+        game.Named("waterPatch2").tag = "waterpatch2";
+        game.Tool("dirtHanger", "dirthanger", false, "checkCollisionOfDirtHanger", "dirtHangerBeginDrag");
+        foreach (string litter in new[] { "newsPaper:news", "can:can", "bottle:bottledirt", "bag:bag", "box:box" })
+        {
+            GameObject piece = game.Named(litter.Split(':')[0]);
+            piece.tag = litter.Split(':')[1];
+            piece.GetComponent<Collider2D>().enabled = false;
+            Object.DestroyImmediate(piece.GetComponent<Rigidbody2D>());
+        }
+        game.Named("dustBin").tag = "dustbin";
+        game.Find<Collider2D>("dustBin").enabled = false;
+        game.Tool("spunch", "foam", false, "onCollisionfoamWithDirt", "foamBegingDrag", "foamEndDrag");
+        game.Find<Collider2D>("spunch").enabled = false;
+        foreach (string tool in new[] { "sweeperBrush", "dirtHanger", "spunch" })
+        {
+            game.Named(tool).AddComponent<ActionManager>().enabled = false;
+        }
+        for (int i = 1; i <= 2; i++)
+        {
+            game.Named("poolDirt" + i).tag = "pooldirt" + i;
+            game.Find<Collider2D>("poolDirt" + i).enabled = false;
+        }
+        game.OnClick("waterPipe", "pipePointerDown");
     }
 
     /// <summary>The level's end: the well-done screen's OK, the high five, and the congratulation screen's button.</summary>

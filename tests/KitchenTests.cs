@@ -59,12 +59,6 @@ public class KitchenTests
         return play + "down hammer\nmove nailPlaced\nup\nwait 1\n" + Player.Repeat(4, "click hammer\nwait 0.6") + "wait 5";
     }
 
-    static string Done(Player player)
-    {
-        Assert.Contains("active True", player.Do("show welldoneScreen"));
-        return player.Do("click weldoneOkButton\nwait 7");
-    }
-
     [Fact]
     public void TheLightBringsTheCharacterAndThenTheJobs()
     {
@@ -82,8 +76,7 @@ public class KitchenTests
     public void RackJobShowsTheRepairedRackAndAsksForAnAd()
     {
         Player player = Kitchen();
-        player.Do(Rack());
-        Assert.Contains("ad: interstitial Mid", Done(player));
+        Assert.Contains("ad: interstitial Mid", player.Finish(Rack()));
         Assert.Contains("active True", player.Do("show repairedRack"));
         Assert.Contains("active False", player.Do("show damagedRack"));
     }
@@ -102,8 +95,7 @@ public class KitchenTests
     public void FreezerJobTurnsTheIceOff()
     {
         Player player = Kitchen();
-        player.Do("click freezerButton\nwait 2\n" + Freezer());
-        Done(player);
+        player.Finish("click freezerButton\nwait 2\n" + Freezer());
         Assert.Contains("image off", player.Do("show ice"));
     }
 
@@ -133,8 +125,7 @@ public class KitchenTests
     public void ChairJobRepairsTheChair()
     {
         Player player = Kitchen();
-        player.Do(Chair());
-        Done(player);
+        player.Finish(Chair());
         Assert.Contains("sprite repairedChair", player.Do("show damagedChair"));
     }
 
@@ -153,15 +144,9 @@ public class KitchenTests
     public void ThreeJobsEndTheLevelAndOpenTheTvLounge()
     {
         Player player = Kitchen();
-        player.Do(Rack());
-        Done(player);
-        player.Do("click freezerButton\nwait 2\n" + Freezer());
-        Done(player);
-        player.Do(Chair());
-        Done(player);
-        player.Do("wait 1.1\nclick highFive\nwait 1");
-        Assert.Contains("scene loaded: SELECTION", player.Do("click congratulationButton\nwait 1"));
-        Assert.Equal(1, PlayerPrefs.GetInt("levelselection"));
-        Assert.Contains("scene loaded: TVLOUNGE", player.Do("click buttons[1]\nwait 2"));
+        player.Finish(Rack());
+        player.Finish("click freezerButton\nwait 2\n" + Freezer());
+        player.Finish(Chair());
+        player.EndLevel(1, "TVLOUNGE");
     }
 }

@@ -36,12 +36,7 @@ public class LivingRoomTests
         {
             play.Append("down " + sofa + "\nmove sofacollider\nup\n");
         }
-        play.Append("wait 1.1\ndown sofaWood\nmove sofacollider\nup\nwait 1.1\nclick sofaSprings[0]\nwait 0.6\n");
-        foreach (string colour in new[] { "green", "yellow", "purple" })
-        {
-            play.Append("down " + colour + "wire\nmove " + colour + "wire\nup\n");
-        }
-        play.Append("wait 1.6\n");
+        play.Append("wait 1.1\ndown sofaWood\nmove sofacollider\nup\nwait 1.1\nclick sofaSprings[0]\nwait 0.6\n" + Player.JoinWires() + "wait 1.6\n");
         foreach (string seat in new[] { "left", "middle", "right" })
         {
             play.Append("down " + seat + "SofaSeat\nmove " + seat + "sofaseat\nup\nwait 1.6\n");
@@ -52,13 +47,6 @@ public class LivingRoomTests
             play.Append("down texture" + i + "\nmove patchtexture\nup\n");
         }
         return play + "click textureOkButton\nwait 1.1\ndown designedTexture\nmove designedpatch\nup\nclick designedTextureOkButton\nwait 2.5";
-    }
-
-    static string Done(Player player, string job)
-    {
-        player.Do(job);
-        Assert.True(player.game.Find("welldoneScreen").activeSelf);
-        return player.Do("click weldoneOkButton\nwait 7");
     }
 
     [Fact]
@@ -77,7 +65,7 @@ public class LivingRoomTests
     public void FloorJobReplacesTheFloorAndAsksForAnAd()
     {
         Player player = LivingRoom();
-        Assert.Contains("ad: interstitial Mid", Done(player, Floor()));
+        Assert.Contains("ad: interstitial Mid", player.Finish(Floor()));
         Assert.False(player.game.Find("damagedFloor").activeSelf);
     }
 
@@ -109,7 +97,7 @@ public class LivingRoomTests
         Assert.NotEmpty(masking.strokes);
         player.Do("move wallcollider 7\nup\nwait 3.5");
         Assert.Empty(masking.strokes);
-        Done(player, Brush("greenBrush") + Brush("textureBrush"));
+        player.Finish(Brush("greenBrush") + Brush("textureBrush"));
         Assert.Equal("repairedWall", player.game.Find<Image>("damagedWall").sprite.name);
     }
 
@@ -117,7 +105,7 @@ public class LivingRoomTests
     public void SofaJobTakesAwayTheDamagedParts()
     {
         Player player = LivingRoom();
-        Done(player, Sofa());
+        player.Finish(Sofa());
         for (int i = 0; i < 5; i++)
         {
             Assert.False(player.game.Find("damagedSofaParts[" + i + "]").activeSelf);
@@ -130,11 +118,8 @@ public class LivingRoomTests
         Player player = LivingRoom();
         foreach (string job in new[] { Floor(), Wall(), Sofa() })
         {
-            Done(player, job);
+            player.Finish(job);
         }
-        player.Do("wait 1.1\nclick highFive\nwait 1");
-        Assert.Contains("scene loaded: SELECTION", player.Do("click congratulationButton\nwait 1"));
-        Assert.Equal(4, PlayerPrefs.GetInt("levelselection"));
-        Assert.Contains("scene loaded: POOLVIEW", player.Do("click buttons[4]\nwait 2"));
+        player.EndLevel(4, "POOLVIEW");
     }
 }

@@ -3,6 +3,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -40,6 +41,34 @@ public sealed class Player
         string written = output.ToString().Substring(seen);
         seen += written.Length;
         return written;
+    }
+
+    /// <summary>Plays a job to its well-done screen, then its OK and the 7 s until the room shows it done.</summary>
+    public string Finish(string job)
+    {
+        Do(job);
+        Assert.True(game.Find("welldoneScreen").activeSelf);
+        return Do("click weldoneOkButton\nwait 7");
+    }
+
+    /// <summary>The high five and the congratulation button: SELECTION, with the progress saved and the next level open.</summary>
+    public void EndLevel(int progress, string nextScene)
+    {
+        Do("wait 1.1\nclick highFive\nwait 1");
+        Assert.Contains("scene loaded: SELECTION", Do("click congratulationButton\nwait 1"));
+        Assert.Equal(progress, UnityEngine.PlayerPrefs.GetInt("levelselection"));
+        Assert.Contains("scene loaded: " + nextScene, Do("click buttons[" + progress + "]\nwait 2"));
+    }
+
+    /// <summary>Joins the green, yellow and purple wires, each end onto its twin.</summary>
+    public static string JoinWires()
+    {
+        StringBuilder play = new StringBuilder();
+        foreach (string colour in new[] { "green", "yellow", "purple" })
+        {
+            play.Append("down " + colour + "wire\nmove " + colour + "wire\nup\n");
+        }
+        return play.ToString();
     }
 
     /// <summary>The commands, the given number of times over.</summary>

@@ -22,16 +22,6 @@ public class TvLoungeTests
         return play + Player.Repeat(41, "move bubble") + "up\nwait 4";
     }
 
-    static string JoinWires()
-    {
-        StringBuilder play = new StringBuilder();
-        foreach (string colour in new[] { "green", "yellow", "purple" })
-        {
-            play.Append("down " + colour + "wire\nmove " + colour + "wire\nup\n");
-        }
-        return play.ToString();
-    }
-
     static string Aquarium(int decoration)
     {
         return "click aquariumButton\nwait 9\n" + Wash("drop", "aquarium")
@@ -47,12 +37,12 @@ public class TvLoungeTests
     static string Fan()
     {
         return DustRemoved() + "\nmove wood\nup\nwait 3.5\n" + Wash("fanDrop", "fanWing")
-            + "\nclick switchButton\n" + JoinWires() + "wait 2.5\ndown whiteSwitch\nmove whiteSwitchPlace\nup\nwait 2";
+            + "\nclick switchButton\n" + Player.JoinWires() + "wait 2.5\ndown whiteSwitch\nmove whiteSwitchPlace\nup\nwait 2";
     }
 
     static string Tv()
     {
-        return "click tvButton\nwait 9\ndown tvWires\nmove brokenWires\nup\nwait 0.5\n" + JoinWires() + "wait 5\n"
+        return "click tvButton\nwait 9\ndown tvWires\nmove brokenWires\nup\nwait 0.5\n" + Player.JoinWires() + "wait 5\n"
             + Wash("tvDrop", "tvScreen") + "\nwait 0.5\nclick tvRemoteButton\nwait 6";
     }
 
@@ -68,14 +58,7 @@ public class TvLoungeTests
 
     static string Guitar()
     {
-        return "click guitarButton\nwait 8\n" + GuitarParts(1, 5) + JoinWires() + "wait 2";
-    }
-
-    static string Done(Player player, string job)
-    {
-        player.Do(job);
-        Assert.True(player.game.Find("welldoneScreen").activeSelf);
-        return player.Do("click weldoneOkButton\nwait 7");
+        return "click guitarButton\nwait 8\n" + GuitarParts(1, 5) + Player.JoinWires() + "wait 2";
     }
 
     [Fact]
@@ -95,7 +78,7 @@ public class TvLoungeTests
     public void AquariumJobPutsTheChosenDecorationInTheTank()
     {
         Player player = TvLounge();
-        Done(player, Aquarium(2));
+        player.Finish(Aquarium(2));
         Assert.Equal("Aquarium/Item3", player.game.Find<Image>("itemImage").sprite.name);
         Assert.True(player.game.Find("aquariumRepaired").activeSelf);
         Assert.False(player.game.Find("mainAquarium").activeSelf);
@@ -105,7 +88,7 @@ public class TvLoungeTests
     public void FanJobShowsTheRepairedFanAndAsksForAnAd()
     {
         Player player = TvLounge();
-        Assert.Contains("ad: interstitial Mid", Done(player, Fan()));
+        Assert.Contains("ad: interstitial Mid", player.Finish(Fan()));
         Assert.True(player.game.Find("repairedFan").activeSelf);
         Assert.False(player.game.Find("damagedFan").activeSelf);
     }
@@ -133,7 +116,7 @@ public class TvLoungeTests
     public void TvJobSwitchesTheTvOn()
     {
         Player player = TvLounge();
-        Done(player, Tv());
+        player.Finish(Tv());
         Assert.True(player.game.Find("mainWoofieText").activeSelf);
         Assert.False(player.game.Find("tvMainBlackScreen").activeSelf);
     }
@@ -153,7 +136,7 @@ public class TvLoungeTests
         Player player = TvLounge();
         player.Do("click guitarButton\nwait 8\n" + GuitarParts(1, 4));
         Assert.False(player.game.Find("finalGuitar").activeSelf);
-        Done(player, GuitarParts(5, 5) + JoinWires() + "wait 2");
+        player.Finish(GuitarParts(5, 5) + Player.JoinWires() + "wait 2");
         Assert.Equal("repairedGuitar", player.game.Find<Image>("damagedGuitar").sprite.name);
     }
 
@@ -163,11 +146,8 @@ public class TvLoungeTests
         Player player = TvLounge();
         foreach (string job in new[] { Aquarium(0), Fan(), Tv(), Guitar() })
         {
-            Done(player, job);
+            player.Finish(job);
         }
-        player.Do("wait 1.1\nclick highFive\nwait 1");
-        Assert.Contains("scene loaded: SELECTION", player.Do("click congratulationButton\nwait 1"));
-        Assert.Equal(2, PlayerPrefs.GetInt("levelselection"));
-        Assert.Contains("scene loaded: WASHROOM", player.Do("click buttons[2]\nwait 2"));
+        player.EndLevel(2, "WASHROOM");
     }
 }

@@ -62,13 +62,6 @@ public class WashRoomTests
         return play + "wait 5";
     }
 
-    static string Done(Player player, string job)
-    {
-        player.Do(job);
-        Assert.True(player.game.Find("welldoneScreen").activeSelf);
-        return player.Do("click weldoneOkButton\nwait 7");
-    }
-
     [Fact]
     public void TheTowelOnItsHangerBringsTheJobs()
     {
@@ -83,7 +76,7 @@ public class WashRoomTests
     public void CommodeJobCleansTheCommode()
     {
         Player player = WashRoom();
-        Done(player, Commode());
+        player.Finish(Commode());
         Assert.Equal("cleanComode", player.game.Find<Image>("dirtyComode").sprite.name);
     }
 
@@ -103,7 +96,7 @@ public class WashRoomTests
     public void BasinJobCleansTheBasinAndFitsTheChosenTap()
     {
         Player player = WashRoom();
-        Done(player, Basin());
+        player.Finish(Basin());
         Assert.Equal("cleanBasin", player.game.Find<Image>("dirtyBasin").sprite.name);
         Assert.Equal("Taps/Tap2", player.game.Find<Image>("mainTap").sprite.name);
     }
@@ -125,7 +118,7 @@ public class WashRoomTests
     public void BathTubJobRemovesTheDustAndTheCracksAndAsksForAnAd()
     {
         Player player = WashRoom();
-        Assert.Contains("ad: interstitial Mid", Done(player, BathTub()));
+        Assert.Contains("ad: interstitial Mid", player.Finish(BathTub()));
         Assert.False(player.game.Find("mainDustLayer").activeSelf);
         Assert.False(player.game.Find("mainBrokenLayer").activeSelf);
     }
@@ -136,11 +129,8 @@ public class WashRoomTests
         Player player = WashRoom();
         foreach (string job in new[] { Commode(), Basin(), BathTub() })
         {
-            Done(player, job);
+            player.Finish(job);
         }
-        player.Do("wait 1.1\nclick highFive\nwait 1");
-        Assert.Contains("scene loaded: SELECTION", player.Do("click congratulationButton\nwait 1"));
-        Assert.Equal(3, PlayerPrefs.GetInt("levelselection"));
-        Assert.Contains("scene loaded: LIVINGROOM", player.Do("click buttons[3]\nwait 2"));
+        player.EndLevel(3, "LIVINGROOM");
     }
 }
