@@ -119,7 +119,7 @@ public class iTween
     {
         foreach (iTween tween in tweens.ToArray())
         {
-            if (!Engine.Objects().Contains(tween.target))
+            if (tween.target.destroyed)
             {
                 tweens.Remove(tween);
             }

@@ -292,7 +292,7 @@ namespace UnityEngine
     {
         public string tag = "Untagged";
         internal readonly List<Component> components = new List<Component>();
-        internal bool keptOnLoad;
+        internal bool keptOnLoad, destroyed;
         bool active = true;
 
         public GameObject() : this("New Game Object")
@@ -381,6 +381,7 @@ namespace UnityEngine
                 Engine.Forget(behaviour);
             }
             active = false;
+            destroyed = true;
             Engine.objects.Remove(this);
         }
     }

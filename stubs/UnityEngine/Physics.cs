@@ -44,10 +44,7 @@ namespace UnityEngine
         /// children's colliders, as a body does). Returns whether they touched.</summary>
         public static bool Contact(GameObject dragged, GameObject target)
         {
-            bool draggedCollides = dragged.activeInHierarchy && (HasCollider(dragged)
-                || Engine.Objects().Any(o => o != dragged && o.transform.root == dragged.transform.root
-                    && IsChildOf(o.transform, dragged.transform) && HasCollider(o)));
-            if (!draggedCollides || !target.activeInHierarchy || !HasCollider(target))
+            if (!HasColliderInTree(dragged) || !HasCollider(target))
             {
                 return false;
             }
@@ -74,16 +71,9 @@ namespace UnityEngine
             return collider != null && collider.isActiveAndEnabled;
         }
 
-        static bool IsChildOf(Transform child, Transform parent)
+        static bool HasColliderInTree(GameObject go)
         {
-            for (Transform t = child.parent; t != null; t = t.parent)
-            {
-                if (t == parent)
-                {
-                    return true;
-                }
-            }
-            return false;
+            return HasCollider(go) || go.transform.children.Any(child => HasColliderInTree(child.gameObject));
         }
     }
 }
