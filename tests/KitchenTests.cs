@@ -92,6 +92,19 @@ public class KitchenTests
     }
 
     [Fact]
+    public void CupDroppedOnAWrongPlaceGoesBack()
+    {
+        Player player = Kitchen();
+        player.Do("click rackButton\nwait 4");
+        GameObject cup = player.game.Find("cup");
+        Vector3 start = cup.transform.position;
+        player.Do("down cup\nmove bottle1\nup");
+        Assert.True(cup.activeSelf);
+        Assert.Equal(start, cup.transform.position);
+        Assert.False(player.game.Find<Image>("bottle1").enabled);
+    }
+
+    [Fact]
     public void FreezerJobTurnsTheIceOff()
     {
         Player player = Kitchen();
@@ -112,12 +125,12 @@ public class KitchenTests
     public void StreamerMeltsAPieceInFiveTouchesAndFinishesAtThreePieces()
     {
         Player player = Kitchen();
-        player.Do("click freezerButton\nwait 2\nclick freezerDoor\nwait 2.5\ndown Streamer\n" + Player.Repeat(4, "move iceParent.child0"));
+        Assert.Contains("sound: dryerVoice (loop)", player.Do("click freezerButton\nwait 2\nclick freezerDoor\nwait 2.5\ndown Streamer\n" + Player.Repeat(4, "move iceParent.child0")));
         Assert.True(player.game.Find("iceParent.child0").activeSelf);
         player.Do("move iceParent.child0\n" + Player.Repeat(5, "move iceParent.child1") + "move iceParent.child2 3");
         Assert.False(player.game.Find("iceParent.child0").activeSelf);
         Assert.True(player.game.Find<ApplicatorListener>("Streamer").enabled);
-        player.Do(Player.Repeat(4, "move iceParent.child2") + "move iceParent.child3 1");
+        Assert.Contains("sound stopped: dryerVoice", player.Do(Player.Repeat(4, "move iceParent.child2") + "move iceParent.child3 1"));
         Assert.False(player.game.Find<ApplicatorListener>("Streamer").enabled);
     }
 
