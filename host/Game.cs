@@ -2,7 +2,6 @@
 // Unity would load it (the view and one object for each of its fields, then the scene's own
 // setup from Scenes.cs), runs frames on the clock and passes the player's actions to the scripts.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;

@@ -1,5 +1,4 @@
 using System.Text;
-using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
