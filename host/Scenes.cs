@@ -3,7 +3,6 @@
 // and what starts hidden, disabled or scaled to 0 (see shared/levels/).
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
@@ -470,7 +469,7 @@ public partial class Game
         Button.ButtonClickedEvent clicked = new Button.ButtonClickedEvent();
         if (method != null)
         {
-            clicked.AddListener(() => CallView(method, new object[0]));
+            clicked.AddListener(() => Engine.Call(view, method));
         }
         return clicked;
     }
@@ -478,18 +477,6 @@ public partial class Game
     /// <summary>The object's button calls the view's method, as the scene's persistent listener does.</summary>
     void OnClick(string obj, string method, params object[] arguments)
     {
-        Find<Button>(obj).onClick.AddListener(() => CallView(method, arguments));
-    }
-
-    void CallView(string method, object[] arguments)
-    {
-        try
-        {
-            view.GetType().GetMethod(method).Invoke(view, arguments);
-        }
-        catch (TargetInvocationException e)
-        {
-            Debug.LogException(e.InnerException);
-        }
+        Find<Button>(obj).onClick.AddListener(() => Engine.Call(view, method, arguments));
     }
 }

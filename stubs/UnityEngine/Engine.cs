@@ -114,7 +114,9 @@ namespace UnityEngine
             return objects.ToArray().SelectMany(o => o.components.OfType<MonoBehaviour>()).ToArray();
         }
 
-        internal static void Call(MonoBehaviour behaviour, string method, params object[] arguments)
+        /// <summary>Calls a script's method by name, as Unity's messages and a scene's persistent listeners do;
+        /// what it throws is logged, and the game goes on.</summary>
+        public static void Call(MonoBehaviour behaviour, string method, params object[] arguments)
         {
             if (behaviour.destroyed)
             {
