@@ -91,7 +91,7 @@ public partial class Game
         {
             case "click":
                 Button button = Find(argument)?.GetComponent<Button>();
-                if (button != null && button.isActiveAndEnabled)
+                if (button != null && button.isActiveAndEnabled && Visible(button.gameObject))
                 {
                     button.onClick.Invoke();
                 }
@@ -99,7 +99,7 @@ public partial class Game
                 break;
             case "down":
                 GameObject obj = Find(argument);
-                if (obj != null && Handlers<IBeginDragHandler>(obj).Any())
+                if (obj != null && Visible(obj) && Handlers<IBeginDragHandler>(obj).Any())
                 {
                     dragged = obj;
                     Input.mousePosition = obj.transform.position;
@@ -174,6 +174,19 @@ public partial class Game
             Physics2D.EndContact(dragged, touching);
             touching = null;
         }
+    }
+
+    /// <summary>Active, with no zero scale on it or a parent: Unity gives a zero-size rectangle no pointer events.</summary>
+    static bool Visible(GameObject obj)
+    {
+        for (Transform t = obj.transform; t != null; t = t.parent)
+        {
+            if (t.localScale.x == 0 || t.localScale.y == 0)
+            {
+                return false;
+            }
+        }
+        return obj.activeInHierarchy;
     }
 
     static IEnumerable<T> Handlers<T>(GameObject obj)

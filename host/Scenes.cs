@@ -3,6 +3,7 @@
 // and what starts hidden, disabled or scaled to 0 (see shared/levels/).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
@@ -70,14 +71,14 @@ public partial class Game
 
         for (int i = 1; i <= 4; i++)
         {
-            game.Extra("cup" + i, tag: "cup" + i).GetComponent<Image>().enabled = false;
-            game.Extra("bottle" + i, tag: "bottle" + i).GetComponent<Image>().enabled = false;
+            game.Extra("cup" + i, "rackScene", "cup" + i).GetComponent<Image>().enabled = false;
+            game.Extra("bottle" + i, "rackScene", "bottle" + i).GetComponent<Image>().enabled = false;
         }
         game.Pieces("cupParent", "cup", "onCollisionWithShelf");
         game.Pieces("bottleParent", "bottle", "onCollisionBottleWithShelf");
         for (int i = 1; i <= 2; i++)
         {
-            game.Extra("windowSlot" + i, tag: "window" + i).GetComponent<Image>().enabled = false;
+            game.Extra("windowSlot" + i, "rackScene", "window" + i).GetComponent<Image>().enabled = false;
             game.Tool("window" + i, null, false, "onCollisionWindow" + i + "WithShelf").name = "Window" + i;
         }
         game.Tool("shower", "shower", false, "onCollisionShowerWithDrops", "beginDragShower");
@@ -95,7 +96,7 @@ public partial class Game
         game.Pieces("freezerItems", "freezeritem", "onCollisionItemsWithFreezer");
         foreach (string place in new[] { "bowl1", "bowl2", "bowl3", "melon" })
         {
-            game.Extra(place, tag: place).GetComponent<Image>().enabled = false;
+            game.Extra(place, "freezerScene", place).GetComponent<Image>().enabled = false;
         }
 
         game.OnClick("damagedChair", "onClickBrokenChair");
@@ -103,19 +104,29 @@ public partial class Game
         for (int i = 1; i <= 4; i++)
         {
             game.Named("chairPopUp.child" + (i - 1)).name = "Part" + i;
-            game.Extra("chairpart" + i, tag: "chairpart" + i).GetComponent<Image>().enabled = false;
+            game.Extra("chairpart" + i, "chairPopUp", "chairpart" + i).GetComponent<Image>().enabled = false;
         }
         game.Tool("woodCutter", "axe", false, "onCollisionAxeWithChair");
         game.Named("brokenLeg").tag = "brokenleg";
         game.Find<Button>("axeButton").enabled = false;
         game.OnClick("axeButton", "onClickAxe");
         game.Tool("legPlaced", "legplace", false, "onCollisionChairLegWithChair");
-        game.Extra("joiningpoint", tag: "joiningpoint").GetComponent<Image>().enabled = false;
+        game.Extra("joiningpoint", "chairScene", "joiningpoint").GetComponent<Image>().enabled = false;
         game.Tool("nail", "nail", false, "onCollisionNailWithChair");
         game.Named("nailPlaced").tag = "nailplaced";
         game.Tool("hammer", "hammer", false, "onCollisionHammerWithNail");
         game.Find<Button>("hammer").enabled = false;
         game.OnClick("hammer", "onClickHammer");
+
+        game.Into("rackScene", "rackBg", "cupParent", "cupHandEndPoint", "bottleHandEndPoint", "windowEndPoint", "window1HandEndPoint",
+            "window2HandEndPoint", "showerStartPoint", "showerEndPoint", "progressBar", "powerBar", "progressBarStartPoint",
+            "progressBarEndPoint", "drop1", "drop2", "drop3", "drop4", "drop5", "dustLayer1", "dustLayer2", "towel");
+        game.Into("freezerScene", "freezerDoorHand", "freezerDoor", "Streamer", "streamerStartPoint", "streamerEndPoint", "freezerItems",
+            "freezerItemHandEndPoint");
+        game.Into("chairScene", "woodCutterStartPoint", "woodCutterEndPoint", "woodCutterCuttingPoint", "woodCutPoint",
+            "woodCutterHandEndPoint", "hammerEndPoint", "axeButton", "brokenLeg", "brokenLegOutsidePoint", "legJoiningHandEndPoint",
+            "nailPlaced", "damagedChair");
+        game.Into("chairPopUp", "chairUpperlayer");
     }
 
     static void TvLounge(Game game)
@@ -153,7 +164,7 @@ public partial class Game
 
         game.Named("aquarium").tag = "aquarium";
         game.Tool("waterBottle", "waterbottle", false, "onCollisionBottleWithPlace");
-        game.Extra("bottleplace", tag: "bottleplace");
+        game.Extra("bottleplace", "aquariumScene", "bottleplace");
         game.Named("aquariumUpperPart").tag = "aquariumupper";
         game.Find<Collider2D>("aquariumUpperPart").enabled = false;
         game.OnClick("tap", "tapPointerDown");
@@ -189,6 +200,19 @@ public partial class Game
             game.Extra("guitarpart" + i, "guitarScene", "guitarpart" + i).GetComponent<Image>().enabled = false;
         }
         game.Wires("finalGuitar");
+
+        game.Into("aquariumScene", "aquariumBg", "drop1", "drop2", "drop3", "drop4", "drop5", "dustLayer1", "dustLayer2",
+            "waterBottleEndPoint", "waterBottlePlacePoint", "waterBottleHandEndPoint", "waterBottleStartPoint", "tapEndPoint",
+            "tapStartPoint", "aquariumHandEndPoint", "aquariumUpperPart", "aquariumUpperPosition", "waterLayer", "waterLayerEndPoint",
+            "tanklayerEndPoint", "fishLeftEndPoint", "fishRightEndPoint", "itemImage", "ScrollContentItems", "ItemsEndPoints", "grid",
+            "gridEndPoint", "gridStartPoint");
+        game.Into("fanScene", "fanbg", "dustRemoverStartPoint", "dustRemoverEndPoint", "fanDrop1", "fanDrop2", "fanDrop3", "fanDrop4",
+            "fanDrop5", "fandustlayer1", "fandustlayer2", "switchButton", "whiteSwitchPlace");
+        game.Into("wireJoiningPopup", "greenWire", "yellowWire", "purpleWire");
+        game.Into("tvScene", "tvBg", "blackScreen", "brokenWires", "tvWiresStartPoint", "tvWiresEndPoint", "tvWireHandEndPoint", "tvDrop1",
+            "tvDrop2", "tvDrop3", "tvDrop4", "tvDrop5", "tvRemoteStartPoint", "tvRemoteEndPoint", "tvRemoteButton", "woofieText");
+        game.Into("tvwiresJoiningPopup", "tvGreenWire", "tvYellowWire", "tvPurpleWire");
+        game.Into("guitarScene", "guitarMakingPopUp", "joiningGuitar", "guitarwire1", "guitarwire2", "guitarwire3", "guitarWireHandEndPoint");
     }
 
     static void WashRoom(Game game)
@@ -254,6 +278,17 @@ public partial class Game
             game.Extra("tubcrack" + i, "tubPopUp", "tubcrack");
         }
         game.Pairs("tubPopUp", "crack", 4, "onCollisionOfCracks");
+
+        game.Into("bathTubScene", "tubBg", "drillMachineStartPoint", "drillMachineEndPoint", "grid", "gridStartPoint", "gridEndPoint",
+            "tubDrop1", "tubDrop2", "tubDrop3", "tubDrop4", "tubDrop5", "tubDustLayer", "brokenTubLayer");
+        game.Into("basinScene", "basinPipeHand", "brokenPipe", "brokenPipeButton", "pipeGridEndPoint", "tapGrid", "ScrollContentItems",
+            "ItemsEndPoints", "nailToolEndPoint", "nailToolStartPoint", "basinNailEndPoint", "basinNailOriginalPoint", "basinCapEndPoint",
+            "basinCapStartPoint", "basinCapHandEndPoint", "mainBasinDirt", "newTap", "newTapEndPoint", "tapHandEndPoint");
+        game.Into("pipePopUp", "pipeGrid", "pipeGridStartPoint");
+        game.Into("CleaningPopUp", "nailTool", "basinNail", "dirtyBasinCap", "basinDirt");
+        game.Into("comodeScene", "germs", "germsButton", "germsPopup", "comodeUnderDirt", "gutterOpenerEndPoint", "gooseEndPoint",
+            "gutterWater", "ClearWater", "coverDirt", "coverDirtHandEndPoint");
+        game.Into("germsPopup", "insects", "insectPositions");
     }
 
     static void LivingRoom(Game game)
@@ -324,6 +359,14 @@ public partial class Game
         game.Tool("designedTexture", null, true, "onCollisionWithdesignedTextures");
         game.Extra("designedpatch", "sofaScene", "designedpatch").GetComponent<Image>().enabled = false;
         game.OnClick("designedTextureOkButton", "onClickDesignedButton");
+
+        game.Into("floorScene", "tubeStartPoint", "tubeEndPoint", "glue1", "glue2", "woodDrag1", "woodDrag2", "woodStartPoint", "woodEndPoint",
+            "wood1HandEndPoint", "hammerStartPoint", "hammerEndPoint", "hammerEndPositions");
+        game.Into("wallScene", "drillStartPoint", "drillEndPoint", "brushEndPoint");
+        game.Into("sofaScene", "sofaHandEndPoint", "LeftSofa", "RightSofa", "MiddleSofa", "sofaEndPoint", "sofaWood", "extraSprings",
+            "sofaSeatHand", "sofaSeatEndPoint", "sofaSeatHandEndPoint", "gridEndPoint", "gridStartPoint", "sofaSprings",
+            "wireJoiningHandEndPoint");
+        game.Into("springPopUp", "springWire1", "springWire2", "springWire3");
     }
 
     static void Pool(Game game)
@@ -407,6 +450,17 @@ public partial class Game
             Extra(popup + "." + tag, popup, tag);
             Tool(popup + "." + tag, null, true, "onCollision" + colour + "With" + colour);
             Extra(popup + "." + tag + "Twin", popup, tag);
+        }
+    }
+
+    /// <summary>The objects (a whole array, by the field's name) sit in the sub-scene or popup that holds them
+    /// in the Unity scene, where they are, so they are hidden while it is.</summary>
+    void Into(string container, params string[] names)
+    {
+        foreach (GameObject obj in Engine.Objects().Where(o => o.transform.parent == canvas.transform
+            && names.Any(name => o.name == name || o.name.StartsWith(name + "["))))
+        {
+            obj.transform.SetParent(Named(container).transform);
         }
     }
 

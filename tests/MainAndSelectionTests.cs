@@ -35,6 +35,19 @@ public class MainAndSelectionTests
     }
 
     [Fact]
+    public void WhatThePlayerCantSeeTakesNoClick()
+    {
+        Player main = new Player("MAIN");
+        Assert.DoesNotContain("quit", main.Do("click quitYesButton\nwait 1"));
+        Assert.False(main.game.quit);
+
+        Player washRoom = Player.Start("WASHROOM", Player.Repeat(3, "click ScrollContentItems.child0\nwait 1\nclick oKButton\nwait 3\nclick weldoneOkButton\nwait 8"));
+        Assert.False(washRoom.game.Find("welldoneScreen").activeSelf);
+        Assert.DoesNotContain("scene loaded: SELECTION", washRoom.Do("click highFive\nwait 3\nclick congratulationButton\nwait 1"));
+        Assert.Equal(0, PlayerPrefs.GetInt("levelselection"));
+    }
+
+    [Fact]
     public void SelectionDressesANewCharacterAndOpensOnlyTheKitchen()
     {
         Player player = new Player("SELECTION");
