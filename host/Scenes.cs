@@ -374,6 +374,7 @@ public partial class Game
         game.Hide("highFive", "congratulationScreen", "paintBrushTick", "sweeperTick", "dirtHangerTick", "foamTick", "wall1Arrow",
             "wall2Arrow", "water1Arrow", "water2Arrow", "newsArrow", "canArrow", "bottleArrow", "bagArrow", "boxArrow",
             "dustbinArrow", "dirt1Arrow", "dirt2Arrow", "waterLayer");
+        game.Named("dustParticles").AddComponent<ParticleSystem>();
         game.Prefab("dustParticles");
         game.Ending(null, "onClickHighFive", "congratulationScreen");
         game.Tool("paintBrush", "paintbrush", true, "onCollisionWithPaintBrush", "brushBeginDrag", "brushEndDrag");

@@ -155,9 +155,24 @@ namespace UnityEngine
 
     public class ParticleSystem : Component
     {
+        bool playing;
+
         public void Play()
         {
-            Engine.Log("particles: " + gameObject.name);
+            if (!playing)
+            {
+                Engine.Log("particles: " + gameObject.name);
+            }
+            playing = true;
+        }
+
+        /// <summary>A copy that Instantiate makes plays on awake, as Unity's particle systems do by default.</summary>
+        internal override void CloneTo(GameObject go)
+        {
+            base.CloneTo(go);
+            ParticleSystem copy = go.GetComponent<ParticleSystem>();
+            copy.playing = false;
+            copy.Play();
         }
     }
 }
