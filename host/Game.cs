@@ -207,7 +207,7 @@ public partial class Game
 
     void Show(string name)
     {
-        GameObject obj = Find(name);
+        GameObject obj = Find(name, nameFirst: true);
         if (obj == null)
         {
             Engine.Log("no object " + name);
@@ -219,11 +219,12 @@ public partial class Game
             name, obj.activeInHierarchy, (Vector2)t.position, t.localScale, image != null && image.enabled ? "on" : "off", image?.sprite?.name ?? "none", image?.fillAmount, image?.color.a));
     }
 
-    /// <summary>An object by field name, object name or tag: the first active one, never the one excepted.</summary>
-    public GameObject Find(string name, GameObject except = null)
+    /// <summary>An object by field name, object name or tag: the first active one, never the one excepted;
+    /// nameFirst: one of that name, active or not, before one with that tag.</summary>
+    public GameObject Find(string name, GameObject except = null, bool nameFirst = false)
     {
-        GameObject[] found = Engine.Objects().Where(o => o != except && o.name == name)
-            .Concat(Engine.Objects().Where(o => o != except && o.tag == name)).ToArray();
+        GameObject[] named = Engine.Objects().Where(o => o != except && o.name == name).ToArray();
+        GameObject[] found = nameFirst && named.Length > 0 ? named : named.Concat(Engine.Objects().Where(o => o != except && o.tag == name)).ToArray();
         return found.FirstOrDefault(o => o.activeInHierarchy) ?? found.FirstOrDefault();
     }
 
