@@ -458,10 +458,11 @@ public partial class Game
     /// in the Unity scene, where they are, so they are hidden while it is.</summary>
     void Into(string container, params string[] names)
     {
+        Transform parent = Named(container).transform;
         foreach (GameObject obj in Engine.Objects().Where(o => o.transform.parent == canvas.transform
             && names.Any(name => o.name == name || o.name.StartsWith(name + "["))))
         {
-            obj.transform.SetParent(Named(container).transform);
+            obj.transform.SetParent(parent);
         }
     }
 

@@ -166,13 +166,16 @@ namespace UnityEngine
             playing = true;
         }
 
+        internal override void ResetCopy()
+        {
+            playing = false;
+        }
+
         /// <summary>A copy that Instantiate makes plays on awake, as Unity's particle systems do by default.</summary>
         internal override void CloneTo(GameObject go)
         {
             base.CloneTo(go);
-            ParticleSystem copy = go.GetComponent<ParticleSystem>();
-            copy.playing = false;
-            copy.Play();
+            go.GetComponent<ParticleSystem>().Play();
         }
     }
 }
