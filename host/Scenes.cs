@@ -99,7 +99,7 @@ public partial class Game
             game.Extra(place, "freezerScene", place).GetComponent<Image>().enabled = false;
         }
 
-        game.OnClick("damagedChair", "onClickBrokenChair");
+        game.OnClick("originalChair", "onClickBrokenChair");
         game.Pieces("chairPopUp", "chairpart", "onCollisionpartsWithChair");
         for (int i = 1; i <= 4; i++)
         {
@@ -125,7 +125,7 @@ public partial class Game
             "freezerItemHandEndPoint");
         game.Into("chairScene", "woodCutterStartPoint", "woodCutterEndPoint", "woodCutterCuttingPoint", "woodCutPoint",
             "woodCutterHandEndPoint", "hammerEndPoint", "axeButton", "brokenLeg", "brokenLegOutsidePoint", "legJoiningHandEndPoint",
-            "nailPlaced", "damagedChair");
+            "nailPlaced", "originalChair", "chairleg");
         game.Into("chairPopUp", "chairUpperlayer");
     }
 

@@ -48,7 +48,7 @@ public class KitchenTests
 
     static string Chair()
     {
-        StringBuilder play = new StringBuilder("click chairButton\nwait 2\nclick damagedChair\nwait 0.5\n");
+        StringBuilder play = new StringBuilder("click chairButton\nwait 2\nclick originalChair\nwait 0.5\n");
         for (int i = 1; i <= 4; i++)
         {
             play.Append("down Part" + i + "\nmove chairpart" + i + "\nup\n");
@@ -138,14 +138,16 @@ public class KitchenTests
     {
         Player player = Kitchen();
         player.Finish(Chair());
-        Assert.Contains("sprite repairedChair", player.Do("show damagedChair"));
+        string chair = player.Do("show damagedChair");
+        Assert.Contains("active True", chair);
+        Assert.Contains("sprite repairedChair", chair);
     }
 
     [Fact]
     public void HammerCannotBeDraggedBeforeTheNail()
     {
         Player player = Kitchen();
-        player.Do("click chairButton\nwait 2\nclick damagedChair\nwait 0.5");
+        player.Do("click chairButton\nwait 2\nclick originalChair\nwait 0.5");
         Vector3 start = player.game.Find("hammer").transform.position;
         player.Do("down hammer\nmove nailPlaced\nup\nwait 1");
         Assert.Equal(start, player.game.Find("hammer").transform.position);
