@@ -144,6 +144,16 @@ public class KitchenTests
     }
 
     [Fact]
+    public void AxeTappedAfterTheThirdCutMovesTheLegOutOnce()
+    {
+        Player player = Kitchen();
+        string chair = Chair();
+        string cuts = chair.Substring(0, chair.IndexOf("wait 3\ndown legPlaced"));
+        string played = player.Do(cuts + "wait 0.1\nclick axeButton\nwait 3");
+        Assert.Single(played.Split('\n'), line => line == "sound: toolGoesSound");
+    }
+
+    [Fact]
     public void HammerCannotBeDraggedBeforeTheNail()
     {
         Player player = Kitchen();

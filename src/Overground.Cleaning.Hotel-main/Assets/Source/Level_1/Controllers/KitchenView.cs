@@ -927,7 +927,7 @@ public class KitchenView : MonoBehaviour {
         woodParticles.SetActive(false);
         if(axeCounter>=3)
         {
-            axeButton.GetComponent<Button>().enabled = true;
+            axeButton.GetComponent<Button>().enabled = false;
             brokenChairHand.SetActive(false);
             Invoke("brokenLegsOutside",0.5f);
 
