@@ -918,11 +918,11 @@ public class TvLoungeView : MonoBehaviour {
 	{
 		SoundManager.instance.playToolGoesSound ();
 		MoveAction (dustRemover, dustRemoverEndPoint, 1f, iTween.EaseType.linear);
-		Invoke ("movingDustRemover0utSide", 1f);
+		Invoke ("movingDustRemoverOutSide", 1f);
 
 	}
 
-	void movingDustRemover0utSide()
+	void movingDustRemoverOutSide()
 	{
 		MoveAction (dustRemover, dustRemoverStartPoint, 0.5f, iTween.EaseType.easeInBack);
 		Invoke ("showerComesInn", 1f);
