@@ -261,65 +261,65 @@ public class TvLoungeView : MonoBehaviour {
 
 
 	void ScaleAction (GameObject obj, float ScaleFactor, float time, iTween.EaseType type) {
-		Hashtable moveCounter = new Hashtable();
-		moveCounter.Add("scale", new Vector3(ScaleFactor , ScaleFactor , 0));
-		moveCounter.Add("time", 0.5f);
-		moveCounter.Add("easetype", type);
-		iTween.ScaleTo(obj, moveCounter);
+		Hashtable hash = new Hashtable();
+		hash.Add("scale", new Vector3(ScaleFactor , ScaleFactor , 0));
+		hash.Add("time", 0.5f);
+		hash.Add("easetype", type);
+		iTween.ScaleTo(obj, hash);
 	}
 
 	void MoveAction(GameObject obj,RectTransform pos,float time,iTween.EaseType actionType)
 	{
-		Hashtable moveCounter = new Hashtable();
-		moveCounter.Add("x",pos.position.x);
-		moveCounter.Add("y",pos.position.y);
-		moveCounter.Add("time",time);
-		moveCounter.Add("easetype",actionType);
-		iTween.MoveTo(obj, moveCounter);
+		Hashtable hash = new Hashtable();
+		hash.Add("x",pos.position.x);
+		hash.Add("y",pos.position.y);
+		hash.Add("time",time);
+		hash.Add("easetype",actionType);
+		iTween.MoveTo(obj, hash);
 
 	}
 
 	void MoveActionLoop(GameObject obj,RectTransform pos,float time,iTween.EaseType actionType,iTween.LoopType loopType)
 	{
-		Hashtable moveCounter = new Hashtable();
-		moveCounter.Add("x",pos.position.x);
-		moveCounter.Add("y",pos.position.y);
-		moveCounter.Add("time",time);
-		moveCounter.Add("easetype",actionType);
-		moveCounter.Add ("looptype", loopType);
-		iTween.MoveTo(obj, moveCounter);
+		Hashtable hash = new Hashtable();
+		hash.Add("x",pos.position.x);
+		hash.Add("y",pos.position.y);
+		hash.Add("time",time);
+		hash.Add("easetype",actionType);
+		hash.Add ("looptype", loopType);
+		iTween.MoveTo(obj, hash);
 
 	}
 
 
 	void ScaleActionLoop(GameObject obj, float scaleval, float time, iTween.EaseType actionType, iTween.LoopType loopType)
 	{
-		Hashtable moveCounter = new Hashtable();
-		moveCounter.Add("scale", new Vector3(scaleval,scaleval,0));
-		moveCounter.Add("time",time);
-		moveCounter.Add("easetype",actionType);
-		moveCounter.Add ("looptype", loopType);
-		iTween.ScaleTo(obj, moveCounter);
+		Hashtable hash = new Hashtable();
+		hash.Add("scale", new Vector3(scaleval,scaleval,0));
+		hash.Add("time",time);
+		hash.Add("easetype",actionType);
+		hash.Add ("looptype", loopType);
+		iTween.ScaleTo(obj, hash);
 	}
 
 	void RotateAction(GameObject obj,float rotationAmout,float time,iTween.EaseType actionType)
 	{
-		Hashtable moveCounter = new Hashtable();
-		moveCounter.Add("z",rotationAmout);
-		moveCounter.Add("time",time);
-		moveCounter.Add("easetype",actionType);
-		iTween.RotateTo(obj, moveCounter);
+		Hashtable hash = new Hashtable();
+		hash.Add("z",rotationAmout);
+		hash.Add("time",time);
+		hash.Add("easetype",actionType);
+		iTween.RotateTo(obj, hash);
 
 	}
 
 	void RotateActionLoop(GameObject obj,float rotationAmout,float time,iTween.EaseType actionType,iTween.LoopType loopType)
 	{
-		Hashtable moveCounter = new Hashtable();
-		moveCounter.Add("z",rotationAmout);
-		moveCounter.Add("time",time);
-		moveCounter.Add("easetype",actionType);
-		moveCounter.Add ("looptype", loopType);
-		iTween.RotateTo(obj, moveCounter);
+		Hashtable hash = new Hashtable();
+		hash.Add("z",rotationAmout);
+		hash.Add("time",time);
+		hash.Add("easetype",actionType);
+		hash.Add ("looptype", loopType);
+		iTween.RotateTo(obj, hash);
 	}
 
 	void progressBarInn()
