@@ -60,11 +60,11 @@ public class KitchenView : MonoBehaviour {
     }
     void RotateAction(GameObject obj, float rotationAmout, float time, iTween.EaseType actionType)
     {
-        Hashtable scaleObject = new Hashtable();
-        scaleObject.Add("z", rotationAmout);
-        scaleObject.Add("time", time);
-        scaleObject.Add("easetype", actionType);
-        iTween.RotateTo(obj, scaleObject);
+        Hashtable rotateObject = new Hashtable();
+        rotateObject.Add("z", rotationAmout);
+        rotateObject.Add("time", time);
+        rotateObject.Add("easetype", actionType);
+        iTween.RotateTo(obj, rotateObject);
     }
 	#region Progress Bar
 	int freezerRepair;
@@ -72,7 +72,7 @@ public class KitchenView : MonoBehaviour {
 	int rackRepair;
 	int sceneCompletionCounter;
 	#endregion
-	#region Level_5 Common
+	#region Common
 
 	public GameObject freezerButton;
 	public GameObject rackButton;
