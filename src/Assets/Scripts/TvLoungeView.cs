@@ -1610,7 +1610,6 @@ public class TvLoungeView : MonoBehaviour {
 	public void OnAquariumItemGirdClick(int tag) {
 		SoundManager.instance.PlayButtonClickSound (); 
 		GameManager.instance.selectedAquariumItem=GameManager.instance.aquariumItemsDataList[tag] as BaseItem;
-		GameManager.instance.selectedAquariumItem=GameManager.instance.aquariumItemsDataList[tag] as BaseItem;
 		CurrentItem.sprite = Resources.Load<Sprite> (GameManager.instance.selectedAquariumItem.getInGameImageName());
 		StartCoroutine(MoveCurrentItem(itemImage,0,tag));
 
