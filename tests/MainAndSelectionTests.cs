@@ -63,6 +63,17 @@ public class MainAndSelectionTests
     }
 
     [Theory]
+    [InlineData("SELECTION", "wait 1", "buttons[0]", "0.9", 1.4f)]
+    [InlineData("WASHROOM", "down washRoomTowel\nmove bathroomtowelplace\nup\nwait 8.6", "commodeButton", "0.9", 1.7f)]
+    [InlineData("LIVINGROOM", "wait 7.7", "floorButton", "0.9", 1.7f)]
+    [InlineData("TVLOUNGE", "down picture\nmove pictureplace\nup\nwait 10.6", "fanButton", "0.6", 1.7f)]
+    public void AZoomScalesForAsLongAsItMoves(string scene, string start, string button, string pastHalfTheZoom, float scale)
+    {
+        Player player = Player.Start(scene, start + "\nclick " + button + "\nwait " + pastHalfTheZoom);
+        Assert.InRange(player.game.Find("mainBackGround").transform.localScale.x, 1.1f, scale - 0.1f);
+    }
+
+    [Theory]
     [InlineData(0, 1)]
     [InlineData(1, 2)]
     [InlineData(2, 3)]

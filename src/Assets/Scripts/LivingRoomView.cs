@@ -171,7 +171,7 @@ public class LivingRoomView : MonoBehaviour
     {
         Hashtable h = new Hashtable();
         h.Add("scale", new Vector3(ScaleFactor, ScaleFactor, 0));
-        h.Add("time", 0.5f);
+        h.Add("time", time);
         h.Add("easetype", type);
         iTween.ScaleTo(obj, h);
     }

@@ -96,7 +96,7 @@ public class PoolView : MonoBehaviour {
 	void ScaleAction(GameObject obj, float ScaleFactor, float time, iTween.EaseType type){
 		Hashtable _hash = new Hashtable ();
 		_hash.Add ("scale", new Vector3 (ScaleFactor, ScaleFactor, 0f));
-		_hash.Add ("time", 0.5f);
+		_hash.Add ("time", time);
 		_hash.Add ("easetype", type);
 		iTween.ScaleTo(obj,_hash);
 	}

@@ -263,7 +263,7 @@ public class TvLoungeView : MonoBehaviour {
 	void ScaleAction (GameObject obj, float ScaleFactor, float time, iTween.EaseType type) {
 		Hashtable hash = new Hashtable();
 		hash.Add("scale", new Vector3(ScaleFactor , ScaleFactor , 0));
-		hash.Add("time", 0.5f);
+		hash.Add("time", time);
 		hash.Add("easetype", type);
 		iTween.ScaleTo(obj, hash);
 	}

@@ -243,7 +243,7 @@ public class WashRoomView : MonoBehaviour
 	{
 		Hashtable ht = new Hashtable ();
 		ht.Add ("scale", new Vector3 (ScaleFactor, ScaleFactor, 1f));
-		ht.Add ("time", 0.5f);
+		ht.Add ("time", time);
 		ht.Add ("easetype", type);
 		iTween.ScaleTo (obj, ht);
 	}
@@ -302,7 +302,7 @@ public class WashRoomView : MonoBehaviour
 	{
 		Hashtable ht = new Hashtable ();
 		ht.Add ("amount", new Vector3 (val, val, val));
-		ht.Add ("time", 1f);
+		ht.Add ("time", time);
 		ht.Add ("easetype", actionType);
 		ht.Add ("looptype", loopType);
 		iTween.ShakePosition (obj, ht);

@@ -412,7 +412,7 @@ public class SelectionView : MonoBehaviour
         Hashtable to = new Hashtable();
 
         to.Add("scale", new Vector3(ScaleFactor, ScaleFactor, 0));
-        to.Add("time", 0.5f);
+        to.Add("time", time);
         to.Add("easetype", type);
 
 
