@@ -272,6 +272,7 @@ namespace UnityEngine
                 component.gameObject.components.Remove(component);
                 if (component is MonoBehaviour behaviour)
                 {
+                    Engine.Call(behaviour, "OnDestroy");
                     behaviour.destroyed = true;
                     Engine.Forget(behaviour);
                 }
@@ -379,6 +380,7 @@ namespace UnityEngine
             }
             foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>())
             {
+                Engine.Call(behaviour, "OnDestroy");
                 behaviour.destroyed = true;
                 Engine.Forget(behaviour);
             }

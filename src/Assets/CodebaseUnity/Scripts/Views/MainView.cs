@@ -55,7 +55,7 @@ public class MainView : MonoBehaviour {
 	/// <summary>
 	/// Stops all running tweens
 	/// </summary>
-	void Destroy()
+	void OnDestroy()
 	{
 		iTween.Stop();
 	}
