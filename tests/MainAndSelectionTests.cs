@@ -62,6 +62,17 @@ public class MainAndSelectionTests
         Assert.Contains("scene loaded: KITCHEN", player.Do("wait 0.2"));
     }
 
+    [Fact]
+    public void ALevelButtonLocksTheOthersWhileItZooms()
+    {
+        string prefs = new Player("MAIN").prefsFile;
+        PlayerPrefs.SetInt("levelselection", 1);
+        Player player = new Player("SELECTION", prefs);
+        string played = player.Do("wait 1\nclick buttons[0]\nwait 0.5\nclick buttons[1]\nclick buttons[0]\nwait 1.5");
+        Assert.Single(played.Split('\n'), "sound: buttonClickSound");
+        Assert.Contains("scene loaded: KITCHEN", played);
+    }
+
     [Theory]
     [InlineData("SELECTION", "wait 1", "buttons[0]", "0.9", 1.4f)]
     [InlineData("WASHROOM", "down washRoomTowel\nmove bathroomtowelplace\nup\nwait 8.6", "commodeButton", "0.9", 1.7f)]

@@ -590,6 +590,10 @@ public class SelectionView : MonoBehaviour
     public void playKitchenScene()
     {
 
+        for (int i = 0; i < buttons.Length; i++)
+        {
+            buttons[i].GetComponent<Button>().enabled = false;
+        }
 
         SoundManager.instance.PlayButtonClickSound();
 
