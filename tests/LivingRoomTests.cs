@@ -28,14 +28,19 @@ public class LivingRoomTests
             + Brush("gaugingTrowel") + Brush("greenBrush") + Brush("textureBrush");
     }
 
-    static string Sofa()
+    static string SofaToItsSeats()
     {
         StringBuilder play = new StringBuilder("click sofaButton\nwait 8.4\n");
         foreach (string sofa in new[] { "LeftSofa", "RightSofa", "MiddleSofa" })
         {
             play.Append("down " + sofa + "\nmove sofacollider\nup\n");
         }
-        play.Append("wait 1.1\ndown sofaWood\nmove sofacollider\nup\nwait 1.1\nclick sofaSprings[0]\nwait 0.6\n" + Player.JoinWires() + "wait 1.6\n");
+        return play + "wait 1.1\ndown sofaWood\nmove sofacollider\nup\nwait 1.1\nclick sofaSprings[0]\nwait 0.6\n" + Player.JoinWires() + "wait 1.6\n";
+    }
+
+    static string Sofa()
+    {
+        StringBuilder play = new StringBuilder(SofaToItsSeats());
         foreach (string seat in new[] { "left", "middle", "right" })
         {
             play.Append("down " + seat + "SofaSeat\nmove " + seat + "sofaseat\nup\nwait 1.6\n");
@@ -109,6 +114,15 @@ public class LivingRoomTests
         {
             Assert.False(player.game.Find("damagedSofaParts[" + i + "]").activeSelf);
         }
+    }
+
+    [Fact]
+    public void TheWoodGoesAndTheLeftSeatLandsOnce()
+    {
+        Player player = LivingRoom();
+        player.Do(SofaToItsSeats());
+        Assert.Null(player.game.Find("sofaWood"));
+        Assert.Single(player.Lines("down leftSofaSeat\nmove leftsofaseat\nup\nwait 1.6"), "sound: collisionSound");
     }
 
     [Fact]

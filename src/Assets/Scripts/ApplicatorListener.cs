@@ -1499,18 +1499,6 @@ public class ApplicatorListener : MonoBehaviour,IBeginDragHandler,IDragHandler ,
             this.gameObject.SetActive(false);
             collision.gameObject.GetComponent<Collider2D>().enabled = false;
             this.gameObject.GetComponent<Collider2D>().enabled = false;
-            collision.gameObject.SetActive(true);
-            if (onEnterCollider != null)
-            {
-                onEnterCollider.Invoke();
-            }
-        }
-
-        if (collision.gameObject.tag == "leftsofaseat" && this.gameObject.tag == "leftsofaseat")
-        {
-            this.gameObject.SetActive(false);
-            collision.gameObject.GetComponent<Collider2D>().enabled = false;
-            this.gameObject.GetComponent<Collider2D>().enabled = false;
             collision.gameObject.GetComponent<Image>().enabled = true;
             if (onEnterCollider != null)
             {

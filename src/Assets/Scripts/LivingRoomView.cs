@@ -1087,7 +1087,7 @@ public class LivingRoomView : MonoBehaviour
         woodHand.SetActive(false);
         sofaWood.GetComponent<ApplicatorListener>().enabled = false;
         MoveAction(sofaWood, sofaEndPoint, 1, iTween.EaseType.easeInBack);
-        Destroy(middleSofa, 2);
+        Destroy(sofaWood, 2);
         Invoke("appearSpringHand",1);
     }
 
