@@ -49,7 +49,9 @@ public class PoolTests
     public void CarryingAllFiveLitterToTheDustbinTicksAndHandsOnToTheSponge()
     {
         Player player = Pool();
-        player.Do(Paint + Sweep + Litter("newsPaper", "can", "bottle", "bag"));
+        player.Do(Paint + Sweep + "down dirtHanger\nmove newsPaper\nwait 1");
+        Assert.Single(player.Lines("move dustBin\nup\nwait 1.1"), "sound: collisionSound");
+        player.Do(Litter("can", "bottle", "bag"));
         Assert.False(player.game.Find("dirtHangerTick").activeSelf);
         Assert.False(player.game.Find("bag").activeSelf);
         player.Do(Litter("box") + "wait 1");

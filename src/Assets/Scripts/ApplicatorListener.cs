@@ -1683,7 +1683,7 @@ public class ApplicatorListener : MonoBehaviour,IBeginDragHandler,IDragHandler ,
                 collision.gameObject.transform.SetAsFirstSibling();
             }
 
-            if (onEnterCollider != null)
+            if (onEnterCollider != null && GameManager.instance.currentItemName == collision.gameObject.tag)
             {
                 onEnterCollider.Invoke();
             }
