@@ -45,14 +45,20 @@ public class WashRoomTests
             + "down newTap\nmove itemImage\nup\nwait 2.5\nclick ScrollContentItems.child1\nwait 1\nclick oKButton\nwait 2";
     }
 
-    static string BathTub()
+    static string ShowerThenDuster(int rubs)
     {
         StringBuilder play = new StringBuilder("click bathTubButton\nwait 3\ndown shower\n");
         for (int i = 1; i <= 5; i++)
         {
             play.Append("move tubDrop" + i + "\n");
         }
-        play.Append("up\nwait 4\ndown duster\nmove tubCollider 41\nup\nwait 4\ndown towel\n" + Player.Repeat(41, "move bubble"));
+        return play + "up\nwait 4\ndown duster\nmove tubCollider " + rubs + "\n";
+    }
+
+    static string BathTub()
+    {
+        StringBuilder play = new StringBuilder(ShowerThenDuster(41));
+        play.Append("up\nwait 4\ndown towel\n" + Player.Repeat(41, "move bubble"));
         play.Append("up\nwait 4\nclick brokenTubLayer\nwait 2.2\ndown drillMachine\n" + Player.Repeat(4, "move tubcrack\nwait 0.6") + "up\nwait 1\n");
         for (int i = 1; i <= 4; i++)
         {
@@ -120,6 +126,14 @@ public class WashRoomTests
         Assert.Contains("ad: interstitial Mid", player.Finish(BathTub()));
         Assert.False(player.game.Find("mainDustLayer").activeSelf);
         Assert.False(player.game.Find("mainBrokenLayer").activeSelf);
+    }
+
+    [Fact]
+    public void TheDusterFadesEveryDropAlike()
+    {
+        Player player = WashRoom();
+        player.Do(ShowerThenDuster(20));
+        Assert.Equal(player.game.Find<Image>("tubDrop4").color.a, player.game.Find<Image>("tubDrop5").color.a, 0.01f);
     }
 
     [Fact]

@@ -666,9 +666,6 @@ brokenTubHand.SetActive (true);
 		ColorDecreses (tubDrop5.transform.GetChild (2).gameObject.GetComponent<Image> ());
 		ColorDecreses (tubDrop5.transform.GetChild (3).gameObject.GetComponent<Image> ());
 
-		ColorDecreses (tubDrop5.GetComponent<Image> ());
-		ColorDecreses (tubDrop5.GetComponent<Image> ());
-
 		ColorDecreses (tubDustLayer.GetComponent<Image> ());
 	}
 		
