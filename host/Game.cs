@@ -108,7 +108,12 @@ public partial class Game
                 Frame();
                 break;
             case "move":
-                Move(Find(argument, dragged), words.Length > 2 ? int.Parse(words[2]) : 0);
+                int moveFrames = 0;
+                if (words.Length > 2 && !int.TryParse(words[2], out moveFrames))
+                {
+                    goto default;
+                }
+                Move(Find(argument, dragged), moveFrames);
                 break;
             case "up":
                 if (dragged != null)
@@ -124,7 +129,11 @@ public partial class Game
                 Frame();
                 break;
             case "wait":
-                for (int frames = (int)Math.Round(float.Parse(argument, CultureInfo.InvariantCulture) / FrameTime); frames > 0 && !quit; frames--)
+                if (!float.TryParse(argument, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
+                {
+                    goto default;
+                }
+                for (int frames = (int)Math.Round(seconds / FrameTime); frames > 0 && !quit; frames--)
                 {
                     Frame();
                 }

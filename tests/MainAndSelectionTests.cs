@@ -84,6 +84,14 @@ public class MainAndSelectionTests
         Assert.InRange(player.game.Find("mainBackGround").transform.localScale.x, 1.1f, scale - 0.1f);
     }
 
+    [Fact]
+    public void AnActionWithABadNumberIsReportedAndThePlayGoesOn()
+    {
+        Player player = new Player("MAIN");
+        Assert.Contains("unknown command: wait 4s", player.Do("wait 4s\nmove playButton x"));
+        Assert.Contains("scene loaded: SELECTION", player.Do("wait 4\nclick playButton\nwait 1"));
+    }
+
     [Theory]
     [InlineData(0, 1)]
     [InlineData(1, 2)]
