@@ -221,8 +221,11 @@ namespace UnityEngine
             destroys.Add((time + delay, target));
         }
 
+        /// <summary>The behaviour is destroyed: its OnDestroy runs, and nothing it scheduled runs after.</summary>
         internal static void Forget(MonoBehaviour behaviour)
         {
+            Call(behaviour, "OnDestroy");
+            behaviour.destroyed = true;
             invokes.RemoveAll(i => i.owner == behaviour);
             coroutines.RemoveAll(c => c.owner == behaviour);
         }
@@ -272,8 +275,6 @@ namespace UnityEngine
                 component.gameObject.components.Remove(component);
                 if (component is MonoBehaviour behaviour)
                 {
-                    Engine.Call(behaviour, "OnDestroy");
-                    behaviour.destroyed = true;
                     Engine.Forget(behaviour);
                 }
             }
@@ -380,8 +381,6 @@ namespace UnityEngine
             }
             foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>())
             {
-                Engine.Call(behaviour, "OnDestroy");
-                behaviour.destroyed = true;
                 Engine.Forget(behaviour);
             }
             active = false;
