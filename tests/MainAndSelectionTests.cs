@@ -68,8 +68,8 @@ public class MainAndSelectionTests
         string prefs = new Player("MAIN").prefsFile;
         PlayerPrefs.SetInt("levelselection", 1);
         Player player = new Player("SELECTION", prefs);
-        string played = player.Do("wait 1\nclick buttons[0]\nwait 0.5\nclick buttons[1]\nclick buttons[0]\nwait 1.5");
-        Assert.Single(played.Split('\n'), "sound: buttonClickSound");
+        string[] played = player.Lines("wait 1\nclick buttons[0]\nwait 0.5\nclick buttons[1]\nclick buttons[0]\nwait 1.5");
+        Assert.Single(played, "sound: buttonClickSound");
         Assert.Contains("scene loaded: KITCHEN", played);
     }
 
